@@ -1,0 +1,13 @@
+#region
+
+using System;
+
+#endregion
+
+namespace GoogleMobileAds.Api
+{
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
+        public string Message { get; set; }
+    }
+}

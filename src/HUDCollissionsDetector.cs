@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class HUDCollissionsDetector : MonoBehaviour 
+{
+    public HUDController hud;
+	
+	void OnTriggerEnter(Collider collider) {
+		hud.Hitted( collider.gameObject.transform.position );
+	}
+}

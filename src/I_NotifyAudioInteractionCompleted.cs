@@ -1,0 +1,7 @@
+/// <summary>
+/// Called when an audio interaction has completed.
+/// </summary>
+public interface I_NotifyAudioInteractionCompleted
+{
+    void notifyAudioInteractionCompleted();
+}

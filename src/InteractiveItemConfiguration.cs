@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class InteractiveItemConfiguration : MonoBehaviour {
+		
+	public bool reloadAfterInteraction;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LoadScene : MonoBehaviour {
+
+	public void LoadNewScene(string scene)
+	{
+		Application.LoadLevel(scene);
+	}
+}

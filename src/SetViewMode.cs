@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SetViewMode : MonoBehaviour {
+
+	public bool stereoMode;
+
+	void Awake()
+	{
+		GameStats.stereoMode = stereoMode;
+	}
+}

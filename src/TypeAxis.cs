@@ -1,0 +1,7 @@
+/// <summary>
+/// Selects one of the three coordinate axes.
+/// </summary>
+public enum TypeAxis
+{
+    x, y, z
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Location source to use: any, GPS or network.
+/// </summary>
+public enum Type_ActionLocationMethod
+{
+	any,
+	gps,
+	network
+}

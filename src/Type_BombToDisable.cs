@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds of bomb to disable; basic is the only kind.
+/// </summary>
+public enum Type_BombToDisable
+{
+    basic
+}

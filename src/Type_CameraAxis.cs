@@ -1,0 +1,7 @@
+/// <summary>
+/// Camera axis choice, limited to x or y.
+/// </summary>
+public enum Type_CameraAxis
+{
+    x, y
+}

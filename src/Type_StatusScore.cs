@@ -1,0 +1,9 @@
+/// <summary>
+/// Score state: idle, cooling up or cooling down.
+/// </summary>
+public enum Type_StatusScore
+{
+    idle,
+    coolingUp,
+    coolingDown
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Training set: basic or advanced.
+/// </summary>
+public enum Type_TrainingSet
+{
+    basicTraining,
+    advancedTraining
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class WeaponDataProvider_SeekerBullet : PC_WeaponDataProvider
+{  
+    public static float velocity = 80f;
+    public static float damage = 3f;
+
+	public override float WeaponVelocity()
+    {
+        return velocity;
+    }
+
+    public override float WeaponDamage()
+    {
+        return damage;
+    }
+
+    public override float WeaponDistanceRange()
+    {
+        return 0;
+    }
+
+    public override bool WeaponTracksTarget()
+    {
+        return false;
+    }
+}

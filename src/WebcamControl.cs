@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class WebcamControl : MonoBehaviour
+{
+	public Renderer rend;
+	WebCamTexture webcamTexture;
+
+	// Use this for initialization
+	void Start ()
+	{
+		webcamTexture = new WebCamTexture();
+		rend.material.mainTexture = webcamTexture;
+		webcamTexture.Play();
+	}
+
+}

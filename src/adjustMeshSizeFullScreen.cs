@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class adjustMeshSizeFullScreen : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

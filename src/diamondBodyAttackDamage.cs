@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class diamondBodyAttackDamage : MonoBehaviour
+{
+
+	public static float damage = 2;
+
+	public static LayerMask playerLayer = LayerMask.NameToLayer ("Player");
+
+
+
+	void OnTriggerEnter (Collider col)
+	{
+
+		if (col.gameObject.layer == (int)playerLayer) {
+			col.gameObject.GetComponent<DamageNotifier> ().SetDamage (damage);
+		}
+
+	}
+
+
+}

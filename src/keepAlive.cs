@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class keepAlive : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+	}
+	
+	
+	
+}
