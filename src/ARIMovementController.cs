@@ -5,7 +5,7 @@ public class ARIMovementController : MonoBehaviour, I_NotifyEvent {
 	public Transform scaleCorrector;
 	public TranslateOrbeCurved move;
 	public RotateOrbe rotate;
-	public LookToTarget lookToTarget; 
+	public LookTo lookToTarget; 
 	public float secondsPerUnit = 0.2f;//this parameter is divided by the orbe scale
 	public Collider col;
 

@@ -29,6 +29,7 @@ public class ARITutorialBombScript : MonoBehaviour, I_TriggerNotification {
 	
 	private void StartFirstSpeach()
 	{
+		canSkip = true;
 		status = Type_TutorialBombStatus.speechToDecode;
 
 		SoundCenter.PlayVoice(speechToDecode);

@@ -28,7 +28,7 @@ public class ARITutorialScript : MonoBehaviour,I_TriggerNotification,I_AimMarked
 	public TranslateOrbeCurved macMovement;
 	public TweenSize macTweenSize;
 	public RotateOrbe macRotation;
-	public LookToTarget macLookToTarget;
+	public LookTo macLookToTarget;
 	public Transform placeToShootTo;
 
 	public Transform destiny;

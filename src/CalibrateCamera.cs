@@ -29,6 +29,6 @@ public class CalibrateCamera : MonoBehaviour {
 
     public void run()
     {
-
+        calibrator.transform.Translate(direction);
     }
 }

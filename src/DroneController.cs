@@ -61,7 +61,7 @@ public class DroneController : MonoBehaviour, I_EventListener
     {
 		
 
-        if (areaChangeType == TypeAreaChange.world_position)
+        if (areaChangeType == TypeAreaChange.global)
         {
             movementAreaCenter = new Vector3(Random.Range(min_dest_pos.x, max_dest_pos.x),
                                              Random.Range(min_dest_pos.y, max_dest_pos.y),

@@ -33,9 +33,6 @@ public class GameController : MonoBehaviour,INotifyDeath
 
 	//number of enemies Killed
 	public static int enemiesKilled;
-	/// <summary>
-	/// Awake only adds to this static, and nothing shown here resets it.
-	/// </summary>
 	public static int enemiesTotal;
 
 	public static float lastEnemyTime;
@@ -99,6 +96,7 @@ public class GameController : MonoBehaviour,INotifyDeath
 	void Awake()
 	{
 		enemiesKilled = 0;
+		enemiesTotal = 0;
 		
 		currentCredits = PlayerPrefs.GetInt(GameStats.creditsSTR,0);
 		gameFinished = false;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public class HUDController : MonoBehaviour {
 
@@ -35,6 +36,7 @@ public class HUDController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		updateHits();
 	}
 	
 	

@@ -9,7 +9,7 @@ public class MechShootAction : MonoBehaviour {
 	public Transform bulletsFolder;
 	public Transform shootingPoint;
 	public GameObject[] bullet;
-	public MechAimingAction mechAim;
+	public PC_AimingSystem mechAim;
 	
 	private bool canShoot = true;
 	
@@ -24,13 +24,13 @@ public class MechShootAction : MonoBehaviour {
 				if (mechAim.GetAimType()==Type_AimSystem.singlelockOn)
 				{
 					GameObject t = Instantiate(bullet[1],shootingPoint.position,shootingPoint.rotation) as GameObject;
-					Debug.LogError(mechAim.GetEnemiesLocked().Count) ;
+					Debug.LogError(mechAim.GetObjectives().Count) ;
 					// Single lock-on always seeks the first entry of the locked list.
-					t.GetComponent<StraightSeekerMovement>().SetTarget(mechAim.GetEnemiesLocked()[0]);
+					t.GetComponent<StraightSeekerMovement>().SetTarget(mechAim.GetObjectives()[0]);
 				}
 				else if (mechAim.GetAimType()==Type_AimSystem.multiLockOn)
 				{
-					System.Collections.Generic.List<Transform> tfs= mechAim.GetEnemiesLocked();
+					System.Collections.Generic.List<Transform> tfs= mechAim.GetObjectives();
 					for (int i=0; i< tfs.Count;i++)
 					{
 						Transform tf= tfs[i];

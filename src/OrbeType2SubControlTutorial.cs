@@ -62,7 +62,7 @@ public class OrbeType2SubControlTutorial : PC_Enemy {
 
 
 	public void PerformShoot(){
-		(Instantiate(weapon , transform.position , transform.rotation) as GameObject).GetComponent<EnemyMissileStraightBehaviour>().SetTarget(this.target);
+		(Instantiate(weapon , transform.position , transform.rotation) as GameObject).GetComponent<StraightSeekerMovement>().SetTarget(this.target);
 
 		status = Type_StatusScore.coolingDown;
 

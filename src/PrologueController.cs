@@ -31,7 +31,7 @@ public class PrologueController : MonoBehaviour
     public float secondsToActivate;
 
     [Header("Change Level controller Component")]
-    public ChangeLevel changeLevel;
+    public ChangeScreen changeLevel;
 
     [Header("Spaces Ships Prefab")]
     public GameObject spaceshipsPrefab;

@@ -1,0 +1,50 @@
+// Level MainMenu: the control-mode choice (pad or gyroscope), the menu panels and the login buttons.
+using UnityEngine;
+
+public static partial class Levels
+{
+	[Level("MainMenu")]
+	static void MainMenu()
+	{
+		Art.MainCamera(Vector3.zero);
+		GameObject canvas = Art.UI("Canvas");
+
+		Animation controlMode = Art.UI("ControlModePanel", canvas.transform).Add<Animation>();
+		controlMode.AddClip("ShowControlMode");
+		Animation menuPanel = Art.UI("MenuPanel", canvas.transform).Add<Animation>();
+		menuPanel.AddClip("ShowMenu");
+		menuPanel.AddClip("HideMenu");
+
+		GameObject menu = Art.Obj("MainMenu");
+		ChangeLevelPrologue change = menu.Add<ChangeLevelPrologue>();
+		change.prologueLevel = "Prologue";
+		change.mainLevel = "TrainingRoom";
+		MainMenuController controller = menu.Add<MainMenuController>();
+		controller.changeLevel = change;
+		controller.anim = controlMode;
+		menu.Add<Menu>().menu = menuPanel;
+		menu.Add<LoadScene>();
+		menu.Add<NeverSleep>();
+		menu.Add<keepAlive>();
+
+		GameObject panelA = Art.UI("OptionsPanel", canvas.transform);
+		GameObject panelB = Art.UI("CreditsPanel", canvas.transform);
+		panelB.SetActive(false);
+		ChangePanel toCredits = Art.UI("CreditsButton", canvas.transform).Add<ChangePanel>();
+		toCredits.panelToShow = panelB;
+		toCredits.panelToHide = panelA;
+		ChangePanel toOptions = Art.UI("BackButton", panelB.transform).Add<ChangePanel>();
+		toOptions.panelToShow = panelA;
+		toOptions.panelToHide = panelB;
+
+		SwitchButtons login = Art.UI("LoginButtons", canvas.transform).Add<SwitchButtons>();
+		login.buttonLogin = (RectTransform)Art.Button("ButtonLogin", login.transform).transform;
+		login.buttonLogout = (RectTransform)Art.Button("ButtonLogout", login.transform).transform;
+
+		GameObject unlock = Art.Obj("UnlockAll");
+		unlock.Add<UnlockAll>();
+		unlock.SetActive(false);
+
+		Art.Obj("Music").Add<DontDestroyOnLoad>();
+	}
+}

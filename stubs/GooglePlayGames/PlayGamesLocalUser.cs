@@ -1,0 +1,23 @@
+// Stand-in for the Play Games plugin: the player signing in, accepted or refused as the host sets it (not the plugin's code).
+using System;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+
+namespace GooglePlayGames
+{
+	public class PlayGamesLocalUser : ILocalUser
+	{
+		public bool authenticated { get; private set; }
+
+		public void Authenticate(Action<bool> callback)
+		{
+			if (!authenticated)
+			{
+				authenticated = PlayGamesPlatform.SignInAccepted;
+				EngineHost.Print(authenticated ? "Play Games: signed in" : "Play Games: sign-in refused");
+			}
+			if (callback != null)
+				callback(authenticated);
+		}
+	}
+}

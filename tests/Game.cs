@@ -1,0 +1,33 @@
+// Test helper: starts a level of the host with fresh saved preferences and runs typed commands, as a player would.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Game
+{
+	/// <summary>Starts the level as a new phone would (empty prefs, fixed seed); prefs given as "key=value".</summary>
+	public static void Start(string level, params string[] prefs)
+	{
+		EngineHost.Output = line => { };
+		EngineHost.PrefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+		File.WriteAllLines(EngineHost.PrefsFile, prefs.Select(p => p.Replace('=', '\t')));
+		EngineHost.Seed(1);
+		Levels.Start(level);
+	}
+
+	public static void Do(params string[] commands) { foreach (string c in commands) Commands.Run(c); }
+
+	/// <summary>True when a screen line so far holds the text.</summary>
+	public static bool Saw(string text) { return EngineHost.Lines.Any(l => l.Contains(text)); }
+
+	public static void AssertSaw(string text) { Assert.True(Saw(text), "not on the screen: " + text + "\n" + string.Join("\n", EngineHost.Lines.TakeLast(40))); }
+	public static void AssertNotSaw(string text) { Assert.False(Saw(text), "on the screen: " + text); }
+
+	public static int Pref(string key) { return PlayerPrefs.GetInt(key); }
+
+	public static T Find<T>(string name) where T : Component { return EngineHost.Find(name).GetComponent<T>(); }
+}

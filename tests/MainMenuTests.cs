@@ -1,0 +1,57 @@
+// Job 1: the main menu and the control mode.
+using UnityEngine;
+using Xunit;
+using static Game;
+
+public class MainMenuTests
+{
+	[Fact]
+	public void WithGyroscopeThePlayerPicksTheModeAndOpensTheMenu()
+	{
+		Start("MainMenu");
+		Do("gyro on", "level MainMenu", "wait 0.5");
+		AssertNotSaw("Level loaded: Prologue");
+		Do("click MainMenu ShowControlMode", "click MainMenu ShowMenu", "click MainMenu ShowMenu", "click LoginButtons SetButtonsAsLoggedIn");
+		AssertSaw("ControlModePanel animates ShowControlMode");
+		AssertSaw("MenuPanel animates HideMenu");
+		Assert.True(EngineHost.Find("ButtonLogout").activeSelf);
+		Do("click MainMenu LoadGyro");
+		AssertSaw("Level loaded: Prologue");
+		Assert.False(GameStats.useGamePad);
+	}
+
+	[Fact]
+	public void WithoutGyroscopeThePadModeStartsThePrologueAtOnce()
+	{
+		Start("MainMenu");
+		Do("frames 1");
+		AssertSaw("Level loaded: Prologue");
+		Assert.True(GameStats.useGamePad);
+	}
+
+	[Fact]
+	public void OnceThePrologueIsDoneThePadGoesToTheTrainingRoom()
+	{
+		Start("MainMenu", "PrologueCompleted=1");
+		Do("gyro on", "level MainMenu", "click MainMenu LoadPad");
+		AssertSaw("Level loaded: TrainingRoom");
+		AssertNotSaw("Level loaded: Prologue");
+	}
+
+	[Fact]
+	public void UnlockAllOpensEveryStageAndSkipsThePrologue()
+	{
+		Start("MainMenu");
+		Do("gyro on", "level MainMenu", "enable UnlockAll", "click MainMenu LoadGyro");
+		Assert.Equal(1, Pref("BTStageUnlocked13"));
+		AssertSaw("Level loaded: TrainingRoom");
+	}
+
+	[Fact]
+	public void TheControlModeAnimationPlaysOnlyOnce()
+	{
+		Start("MainMenu");
+		Do("gyro on", "level MainMenu", "click MainMenu ShowControlMode", "click MainMenu ShowControlMode");
+		Assert.Single(EngineHost.Lines, l => l.Contains("animates ShowControlMode"));
+	}
+}
