@@ -19,6 +19,7 @@ using UnityEngine;
  *   AndroidDevice.ContactsFile = "contacts.txt"       the phone's contacts, one a line:
  *                                                     "name; number, number; email, email"
  *   AndroidDevice.GalleryFolder = "dir"               where the gallery stores its PNG files
+ *                                                     (<temp>/android-device/gallery unless told)
  *   AndroidDevice.Reset()                             a fresh phone
  * The press, pick and speak calls return false when there is nothing to press, pick or answer.
  *
@@ -26,7 +27,8 @@ using UnityEngine;
  * message "id|body" (AndroidToUnityMessage.parseMessage). Dialogs answer with their dialog id; the
  * other requests are numbered from 1 as they come. Bodies: a dialog button sends its label, the Ok
  * of a selection dialog the selected items joined by ", ", a list item its text; contacts the path
- * of the JSON file written; voice recognition the phrases one a line; the gallery the PNG's path.
+ * of the JSON file written (<temp>/android-device/contacts.json); voice recognition the phrases
+ * one a line ("no match" or "no service" to the fail method); the gallery the stored PNG's path.
  */
 public static class AndroidDevice
 {
@@ -268,15 +270,16 @@ public static class AndroidDevice
 		json.WriteEndArray();
 	}
 
+	// The phone's own storage.
 	static string FilesFolder()
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "android-device-" + Environment.ProcessId);
+		string dir = Path.Combine(Path.GetTempPath(), "android-device");
 		Directory.CreateDirectory(dir);
 		return dir;
 	}
 
 	static string DefaultGallery()
 	{
-		return Path.Combine(Path.GetTempPath(), "android-device-" + Environment.ProcessId, "gallery");
+		return Path.Combine(Path.GetTempPath(), "android-device", "gallery");
 	}
 }
