@@ -73,4 +73,35 @@ public static class Art
 		EngineHost.RegisterResource(go.name, Prefab(go));
 		return go;
 	}
+
+	/// <summary>A short burst of particles that goes when they are gone (a bullet's PSDie), as a prefab.</summary>
+	public static GameObject Explosion()
+	{
+		GameObject go = Obj("Explosion");
+		ParticleSystem ps = go.Add<ParticleSystem>();
+		ps.loop = false;
+		ps.duration = 0.2f;
+		ps.startLifetime = 0.3f;
+		go.Add<DestroyWhenParticlesStopped>();
+		return Prefab(go);
+	}
+
+	/// <summary>A shot prefab: a trigger ball that TMove moves and TBehaviour hits with, both reading TData, gone after its seconds.</summary>
+	public static GameObject Shot<TMove, TBehaviour, TData>(string name, float radius, GameObject explosion, float seconds)
+		where TMove : Component where TBehaviour : BulletBehaviour where TData : PC_WeaponDataProvider
+	{
+		GameObject go = Sphere(name, Vector3.zero, radius);
+		go.GetComponent<SphereCollider>().isTrigger = true;
+		TData data = go.Add<TData>();
+		Component move = go.Add<TMove>();
+		if (move is StraightMovement straight) straight.dataProvider = data;
+		if (move is FallMovement fall) fall.dataProvider = data;
+		TBehaviour behaviour = go.Add<TBehaviour>();
+		behaviour.dataProvider = data;
+		behaviour.TFExplossion = go.transform;
+		behaviour.PSDie = explosion;
+		behaviour.triggers = new[] { go.Add<TriggerDetection>() };
+		go.Add<DieAfterSeconds>().secondsToDie = seconds;
+		return Prefab(go);
+	}
 }

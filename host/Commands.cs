@@ -12,7 +12,7 @@ public static class Commands
 frames N                         run N frames
 look OBJECT | look away          turn the camera (the gaze) to an object, or to the empty sky
 click OBJECT METHOD [ARG]        call a public method of the object's scripts (a UI button's onClick)
-touch FINGER begin|move|end X Y  a finger on the screen
+touch FINGER begin|move|end X Y [FINGER ...]  fingers on the screen, in one frame
 mouse X Y | mousedown [B] | mouseup [B] | axis NAME VALUE | key KEYCODE
 gyro on|off [X Y Z]              the phone has a gyroscope or not, and its attitude as Euler angles
 marker OBJECT found|lost         the AR camera finds or loses the marker
@@ -24,7 +24,7 @@ contacts FILE                    the phone's contacts file (lines: name; number,
 gallery FOLDER                   where the phone's gallery keeps its pictures
 prefs KEY [VALUE]                print or set a PlayerPrefs key
 level NAME                       load a level
-state OBJECT                     print an object's place and whether it is active
+state OBJECT                     print an object's place, whether it is active and (if drawn) shown
 enable OBJECT | disable OBJECT   switch an object of the level on or off (as the scene's designer would)
 help";
 
@@ -89,8 +89,11 @@ help";
 			case "look": Look(w.Length > 1 ? Rest(line, 1) : "away"); break;
 			case "click": Click(Obj(w[1]), w[2], w.Length > 3 ? Rest(line, 3) : null); break;
 			case "touch":
-				TouchPhase phase = w[2] == "begin" ? TouchPhase.Began : w[2] == "move" ? TouchPhase.Moved : TouchPhase.Ended;
-				EngineHost.Touch(int.Parse(w[1]), phase, F(w[3]), F(w[4]));
+				for (int i = 1; i + 3 < w.Length; i += 4)
+				{
+					TouchPhase phase = w[i + 1] == "begin" ? TouchPhase.Began : w[i + 1] == "move" ? TouchPhase.Moved : TouchPhase.Ended;
+					EngineHost.Touch(int.Parse(w[i]), phase, F(w[i + 2]), F(w[i + 3]));
+				}
 				EngineHost.Step();
 				break;
 			case "mouse": EngineHost.SetMouse(F(w[1]), F(w[2])); break;
@@ -131,6 +134,8 @@ help";
 	/// <summary>Calls a public method of the first script of the object that has it, with the argument converted.</summary>
 	static void Click(GameObject go, string method, string arg)
 	{
+		UnityEngine.UI.Button button = go.GetComponent<UnityEngine.UI.Button>();
+		if (button != null && !button.interactable) { Say(go.name + " is disabled"); EngineHost.Step(); return; }
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 		{
 			MethodInfo m = mb.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
@@ -151,6 +156,11 @@ help";
 		if (type.IsEnum) return Enum.Parse(type, arg);
 		if (type == typeof(int)) return int.Parse(arg, Inv);
 		if (type == typeof(float)) return F(arg);
+		if (type == typeof(Quaternion))
+		{
+			string[] e = arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			return Quaternion.Euler(F(e[0]), F(e[1]), F(e[2]));
+		}
 		if (typeof(UnityEngine.Object).IsAssignableFrom(type))
 		{
 			GameObject go = Obj(arg);
@@ -164,6 +174,7 @@ help";
 		Transform t = go.transform;
 		Say(string.Format(Inv, "{0}: active {1}, position ({2:0.##}, {3:0.##}, {4:0.##}), euler ({5:0.#}, {6:0.#}, {7:0.#}), scale ({8:0.##}, {9:0.##}, {10:0.##})",
 			go.name, go.activeInHierarchy, t.position.x, t.position.y, t.position.z,
-			t.eulerAngles.x, t.eulerAngles.y, t.eulerAngles.z, t.localScale.x, t.localScale.y, t.localScale.z));
+			t.eulerAngles.x, t.eulerAngles.y, t.eulerAngles.z, t.localScale.x, t.localScale.y, t.localScale.z)
+			+ (go.GetComponent<Renderer>() != null ? ", shown " + go.GetComponent<Renderer>().enabled : ""));
 	}
 }

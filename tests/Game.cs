@@ -1,7 +1,10 @@
 // Test helper: starts a level of the host with fresh saved preferences and runs typed commands, as a player would.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -16,7 +19,34 @@ public static class Game
 		EngineHost.PrefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
 		File.WriteAllLines(EngineHost.PrefsFile, prefs.Select(p => p.Replace('=', '\t')));
 		EngineHost.Seed(1);
+		FreshStatics();
 		Levels.Start(level);
+	}
+
+	static Dictionary<FieldInfo, object> firstValues;
+
+	/// <summary>Puts the game's static fields back to what they held before the first test, as a new process would.</summary>
+	static void FreshStatics()
+	{
+		IEnumerable<FieldInfo> fields = typeof(GameController).Assembly.GetTypes()
+			.Where(t => !t.IsGenericTypeDefinition)
+			.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			.Where(f => !f.IsLiteral && !f.IsInitOnly);
+		if (firstValues == null)
+		{
+			firstValues = new Dictionary<FieldInfo, object>();
+			foreach (FieldInfo f in fields) firstValues[f] = Copy(f.GetValue(null));
+		}
+		foreach (KeyValuePair<FieldInfo, object> p in firstValues) p.Key.SetValue(null, Copy(p.Value));
+	}
+
+	static object Copy(object value)
+	{
+		if (value is Array a) return a.Clone();
+		Type t = value == null ? null : value.GetType();
+		if (!(value is ICollection) || !t.IsGenericType) return value;
+		return t.GetConstructors().First(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.IsGenericType
+			&& c.GetParameters()[0].ParameterType.IsAssignableFrom(t)).Invoke(new[] { value });
 	}
 
 	public static void Do(params string[] commands) { foreach (string c in commands) Commands.Run(c); }

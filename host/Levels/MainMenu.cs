@@ -1,4 +1,4 @@
-// Level MainMenu: the control-mode choice (pad or gyroscope), the menu panels and the login buttons.
+// Level MainMenu: the control-mode choice (pad or gyroscope), the menu panels, the login buttons and the Play Games services.
 using UnityEngine;
 
 public static partial class Levels
@@ -46,5 +46,11 @@ public static partial class Levels
 		unlock.SetActive(false);
 
 		Art.Obj("Music").Add<DontDestroyOnLoad>();
+
+		GameObject gpg = Art.Obj("GPGManager");
+		gpg.Add<GPGManager>();
+		gpg.Add<DontDestroyOnLoad>();
+		Art.Obj("AchievementsMainMenu").Add<AchievementsMainMenu>();
+		Art.Resource(Art.UI("GPGLoginRetryCanvas")).Add<GPGLoginRetry>();
 	}
 }

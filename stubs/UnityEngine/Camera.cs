@@ -3,15 +3,20 @@ using System;
 
 namespace UnityEngine
 {
-	// A perspective camera looking along its forward over the whole screen. Screen points are in pixels
-	// from the bottom left; their z is the distance in front of the camera.
+	// A perspective camera looking along its forward over its part of the screen (rect, in screen
+	// fractions: a stereo eye draws on one half). Screen points are in pixels from the bottom left of
+	// the screen; their z is the distance in front of the camera.
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f;
 		public float farClipPlane = 1000f;
+		public Rect rect = new Rect(0f, 0f, 1f, 1f);
 
-		public float aspect { get { return Screen.height > 0 ? Screen.width / (float)Screen.height : 1f; } }
+		float PixelWidth { get { return rect.width * Screen.width; } }
+		float PixelHeight { get { return rect.height * Screen.height; } }
+
+		public float aspect { get { return PixelHeight > 0 ? PixelWidth / PixelHeight : 1f; } }
 
 		// The first enabled camera on an active object tagged MainCamera.
 		public static Camera main
@@ -35,8 +40,8 @@ namespace UnityEngine
 		// The screen point at depth z, in the camera's own axes.
 		Vector3 ScreenToCameraSpace(Vector3 screen)
 		{
-			float nx = Screen.width > 0 ? screen.x / Screen.width * 2f - 1f : 0f;
-			float ny = Screen.height > 0 ? screen.y / Screen.height * 2f - 1f : 0f;
+			float nx = PixelWidth > 0 ? (screen.x - rect.x * Screen.width) / PixelWidth * 2f - 1f : 0f;
+			float ny = PixelHeight > 0 ? (screen.y - rect.y * Screen.height) / PixelHeight * 2f - 1f : 0f;
 			float t = TanHalfFov;
 			return new Vector3(nx * t * aspect * screen.z, ny * t * screen.z, screen.z);
 		}
@@ -52,7 +57,7 @@ namespace UnityEngine
 			float t = TanHalfFov;
 			float nx = p.x / (p.z * t * aspect);
 			float ny = p.y / (p.z * t);
-			return new Vector3((nx + 1f) * 0.5f * Screen.width, (ny + 1f) * 0.5f * Screen.height, p.z);
+			return new Vector3(rect.x * Screen.width + (nx + 1f) * 0.5f * PixelWidth, rect.y * Screen.height + (ny + 1f) * 0.5f * PixelHeight, p.z);
 		}
 
 		// From the near plane through the screen point.

@@ -39,7 +39,7 @@ namespace UnityEngine
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None = 0, Tab = 9, Return = 13, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Tab = 9, Return = 13, Escape = 27, Space = 32, RightArrow = 275, LeftArrow = 276 }
 
 	public struct Touch
 	{

@@ -393,6 +393,8 @@ namespace UnityEngine
 			Print("Level loaded: " + name);
 			bool known = false;
 			BuildLevel(() => known = Levels(name));
+			// what the level's Awake destroyed goes before the level's first frame (its Start never runs)
+			ProcessDestroys();
 			if (!known) Print("Level '" + name + "' is not in the build settings");
 		}
 	}

@@ -13,7 +13,8 @@ namespace UnityEngine
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		internal static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
+		// A script made with new has no object: Unity counts it as null.
+		internal static bool IsNull(Object o) { return (object)o == null || o.destroyed || (o is Component c && c.go == null); }
 		public static bool operator ==(Object a, Object b)
 		{
 			bool an = IsNull(a), bn = IsNull(b);

@@ -352,7 +352,7 @@ namespace UnityEngine
 		}
 	}
 
-	// The device camera's picture. Its size is the camera's (set by the host) once playing, 16x16 before.
+	// The device camera's picture. Its size is the camera's (set by the host) once playing, 16x16 before; Play and Stop are printed.
 	public class WebCamTexture : Texture
 	{
 		public static int deviceWidth = 640;
@@ -373,9 +373,14 @@ namespace UnityEngine
 			isPlaying = true;
 			width = deviceWidth;
 			height = deviceHeight;
+			EngineHost.Print("Device camera on (" + width + "x" + height + ")");
 		}
 
-		public void Stop() { isPlaying = false; }
+		public void Stop()
+		{
+			isPlaying = false;
+			EngineHost.Print("Device camera off");
+		}
 	}
 
 	public static class RenderSettings

@@ -1,0 +1,47 @@
+// Job 5: the holograph library's projector shows the holograms bought and sells the locked ones.
+using UnityEngine;
+using Xunit;
+using static Game;
+
+public class HolographTests
+{
+	static string Shown() { return EngineHost.Find("Hologram").transform.GetChild(0).name; }
+
+	static readonly string[] InTheLibrary = { "MainRoominitialSpeech=1", "MainRoomSpeech0=1", "LibraryRoominitialSpeech=1" };
+
+	[Fact]
+	public void TheProjectorCyclesTheHologramsAndTheLastOneBoughtGivesBookWorm()
+	{
+		Start("MainMenu", "PrologueCompleted=1", "MainRoominitialSpeech=1", "MainRoomSpeech0=1", "LibraryRoominitialSpeech=1",
+			"holoUnlockedBaseSTR0=1", "holoUnlockedBaseSTR1=1", "CreditsAvailable=4");
+		Do("frames 1", "look LibraryGate", "wait 10", "look HoloSwitch", "wait 5");
+		AssertSaw("Sound HologramOn");
+		Assert.Equal(Vector3.one, EngineHost.Find("HoloLight").transform.localScale);
+		Assert.Equal("HoloOrbType1(Clone)", Shown());
+
+		Do("look HoloPrevious", "wait 2", "look Hologram", "wait 5");
+		AssertSaw("Big1: Diamond");
+		AssertSaw("Credits: 4");
+		Assert.Equal(1, Pref("holoUnlockedBaseSTR2"));
+		Assert.Equal(0, Pref("CreditsAvailable"));
+		AssertSaw("Achievement unlocked: CgkI_q-_p70KEAIQAg");
+		Do("wait 1");
+		Assert.Equal("HoloDiamond(Clone)", Shown());
+
+		Do("look HoloNext", "wait 2");
+		Assert.Equal("HoloOrbType1(Clone)", Shown());
+	}
+
+	[Fact]
+	public void ALockedHologramWithTooFewCreditsStaysLocked()
+	{
+		Start("TrainingRoom", InTheLibrary[0], InTheLibrary[1], InTheLibrary[2], "CreditsAvailable=1");
+		Do("look LibraryGate", "wait 10", "look HoloSwitch", "wait 5", "look Hologram", "wait 5");
+		AssertSaw("Big1: Orb type 1");
+		AssertSaw("Credits: 2");
+		AssertNotSaw("Unlock in:");
+		Assert.Equal(0, Pref("holoUnlockedBaseSTR0"));
+		Assert.Equal(1, Pref("CreditsAvailable"));
+		Assert.Equal("HoloLocked(Clone)", Shown());
+	}
+}
