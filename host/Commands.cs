@@ -25,6 +25,7 @@ gallery FOLDER                   where the phone's gallery keeps its pictures
 prefs KEY [VALUE]                print or set a PlayerPrefs key
 level NAME                       load a level
 state OBJECT                     print an object's place, whether it is active and (if drawn) shown
+toggle OBJECT on|off             tick or untick a UI toggle
 enable OBJECT | disable OBJECT   switch an object of the level on or off (as the scene's designer would)
 help";
 
@@ -112,6 +113,7 @@ help";
 				break;
 			case "level": Application.LoadLevel(w[1]); EngineHost.Step(); break;
 			case "state": State(Obj(w[1])); break;
+			case "toggle": Obj(w[1]).GetComponent<UnityEngine.UI.Toggle>().isOn = w[2] == "on"; EngineHost.Step(); break;
 			case "enable": Obj(w[1]).SetActive(true); EngineHost.Step(); break;
 			case "disable": Obj(w[1]).SetActive(false); EngineHost.Step(); break;
 			case "help": foreach (string h in Help.Split('\n')) Say(h.TrimEnd()); break;

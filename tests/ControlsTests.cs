@@ -10,9 +10,8 @@ public class ControlsTests
 	[Fact]
 	public void InPadModeAFingerOnThePadTurnsTheViewAndTheDotComesBack()
 	{
-		GameStats.useGamePad = true;
-		Start("Controls");
-		Do("touch 0 begin 250 200");
+		Start("MainMenu");
+		Do("frames 1", "level Controls", "touch 0 begin 250 200");
 		Assert.Null(EngineHost.Find("CameraRig").GetComponent<OrbitControllerGyro>());
 		Assert.Equal(new Vector3(250, 200, 0), T("JoyDot").position);
 		Do("wait 0.5");
@@ -27,9 +26,8 @@ public class ControlsTests
 	[Fact]
 	public void ThePitchStopsAtItsLimit()
 	{
-		GameStats.useGamePad = true;
-		Start("Controls");
-		Do("touch 0 begin 200 290", "wait 3");
+		Start("MainMenu");
+		Do("frames 1", "level Controls", "touch 0 begin 200 290", "wait 3");
 		Assert.InRange(T("Camera").eulerAngles.x, 280f, 282f);
 		Do("touch 0 move 200 100", "wait 6");
 		Assert.InRange(T("Camera").eulerAngles.x, 78f, 80f);
@@ -38,7 +36,6 @@ public class ControlsTests
 	[Fact]
 	public void InGyroModeTheDeviceTurnsTheViewAndTheAimStopsAtItsLimits()
 	{
-		GameStats.useGamePad = false;
 		Start("Controls");
 		Do("gyro on 75 270 270", "frames 1");
 		Assert.Null(EngineHost.Find("GamePad"));

@@ -13,17 +13,25 @@ using Xunit;
 public static class Game
 {
 	/// <summary>Starts the level as a new phone would (empty prefs, fixed seed); prefs given as "key=value".</summary>
-	public static void Start(string level, params string[] prefs)
+	public static void Start(string level, params string[] prefs) { Start(null, level, prefs); }
+
+	/// <summary>The same, with the game's statics set by `setup` as an earlier level would leave them.</summary>
+	public static void Start(Action setup, string level, params string[] prefs)
 	{
 		EngineHost.Output = line => { };
 		EngineHost.PrefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
 		File.WriteAllLines(EngineHost.PrefsFile, prefs.Select(p => p.Replace('=', '\t')));
 		EngineHost.Seed(1);
 		FreshStatics();
+		setup?.Invoke();
 		Levels.Start(level);
 	}
 
 	static Dictionary<FieldInfo, object> firstValues;
+
+	/// <summary>Notes the game's statics before any test runs.</summary>
+	[System.Runtime.CompilerServices.ModuleInitializer]
+	internal static void NoteFirstStatics() { FreshStatics(); }
 
 	/// <summary>Puts the game's static fields back to what they held before the first test, as a new process would.</summary>
 	static void FreshStatics()

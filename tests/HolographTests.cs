@@ -7,13 +7,12 @@ public class HolographTests
 {
 	static string Shown() { return EngineHost.Find("Hologram").transform.GetChild(0).name; }
 
-	static readonly string[] InTheLibrary = { "MainRoominitialSpeech=1", "MainRoomSpeech0=1", "LibraryRoominitialSpeech=1" };
+	const string Spoken1 = "MainRoominitialSpeech=1", Spoken2 = "MainRoomSpeech0=1", Spoken3 = "LibraryRoominitialSpeech=1";
 
 	[Fact]
 	public void TheProjectorCyclesTheHologramsAndTheLastOneBoughtGivesBookWorm()
 	{
-		Start("MainMenu", "PrologueCompleted=1", "MainRoominitialSpeech=1", "MainRoomSpeech0=1", "LibraryRoominitialSpeech=1",
-			"holoUnlockedBaseSTR0=1", "holoUnlockedBaseSTR1=1", "CreditsAvailable=4");
+		Start("MainMenu", "PrologueCompleted=1", Spoken1, Spoken2, Spoken3, "holoUnlockedBaseSTR0=1", "holoUnlockedBaseSTR1=1", "CreditsAvailable=4");
 		Do("frames 1", "look LibraryGate", "wait 10", "look HoloSwitch", "wait 5");
 		AssertSaw("Sound HologramOn");
 		Assert.Equal(Vector3.one, EngineHost.Find("HoloLight").transform.localScale);
@@ -35,7 +34,7 @@ public class HolographTests
 	[Fact]
 	public void ALockedHologramWithTooFewCreditsStaysLocked()
 	{
-		Start("TrainingRoom", InTheLibrary[0], InTheLibrary[1], InTheLibrary[2], "CreditsAvailable=1");
+		Start("TrainingRoom", Spoken1, Spoken2, Spoken3, "CreditsAvailable=1");
 		Do("look LibraryGate", "wait 10", "look HoloSwitch", "wait 5", "look Hologram", "wait 5");
 		AssertSaw("Big1: Orb type 1");
 		AssertSaw("Credits: 2");

@@ -152,8 +152,8 @@ public static partial class Levels
 
 	static GameObject SingleShot(string name)
 	{
-		GameObject go = StagePrefabs.Projectile(name, out TrailRenderer trail);
-		go.Add<SingleMissileBehaviour>().proyectileTrail = trail.gameObject;
+		GameObject go = StagePrefabs.Projectile(name);
+		go.Add<SingleMissileBehaviour>().proyectileTrail = StagePrefabs.Trail(go);
 		return Art.Prefab(go);
 	}
 
@@ -165,12 +165,12 @@ public static partial class Levels
 		multi.missileBehaviour = new MissileBehaviour[5];
 		for (int i = 0; i < 5; i++)
 		{
-			GameObject child = StagePrefabs.Projectile("Missile" + i, out TrailRenderer trail, go.transform);
+			GameObject child = StagePrefabs.Projectile("Missile" + i, go.transform);
 			child.transform.localPosition = new Vector3((i - 2) * 0.5f, 0f, 0f);
 			child.transform.localEulerAngles = new Vector3(-15f, (i - 2) * 15f, 0f);
 			MissileBehaviour missile = child.Add<MissileBehaviour>();
 			missile.multiMissileBehaviour = multi;
-			missile.proyectileTrail = trail.gameObject;
+			missile.proyectileTrail = StagePrefabs.Trail(child);
 			multi.missileBehaviour[i] = missile;
 		}
 		return Art.Prefab(go);
@@ -194,14 +194,14 @@ public static partial class Levels
 		control.tfToRotate = core.transform;
 		control.bombExplossionSound = Art.Clip("BombBlast", 10f);
 		control.alarm30Seconds = new[] { Art.Clip("BombAlarm0"), Art.Clip("BombAlarm1"), Art.Clip("BombAlarm2") };
-		control.bombExplossionGO = Wave("BombExplosion", false);
-		control.bombHackedExplossionGO = Wave("BombHackedExplosion", true);
+		control.bombExplossionGO = Wave("BombExplosion", false, 300f);
+		control.bombHackedExplossionGO = Wave("BombHackedExplosion", true, 160f);
 		return root;
 	}
 
-	/// <summary>A bomb's blast: a small sphere, then a big one that kills the player, or hurts the
-	/// enemies when the bomb was decoded.</summary>
-	static GameObject Wave(string name, bool attackEnemies)
+	/// <summary>A bomb's blast: a small sphere, then a big one that reaches the player and kills him,
+	/// or, when the bomb was decoded, a smaller one that hurts the enemies around it.</summary>
+	static GameObject Wave(string name, bool attackEnemies, float finalSize)
 	{
 		GameObject go = Art.Obj(name);
 		waveEffectControl wave = go.Add<waveEffectControl>();
@@ -220,7 +220,7 @@ public static partial class Levels
 		wave.tweenColor = new[] { tween };
 		wave.tweenDelaySeconds = 0.5f;
 		wave.sphereSize = 40f;
-		wave.sphereFinalSize = 300f;
+		wave.sphereFinalSize = finalSize;
 		wave.playerLayer = LayerMask.NameToLayer(StagePrefabs.PlayerLayer);
 		wave.enemiesLayer = LayerMask.NameToLayer(StagePrefabs.EnemyLayer);
 		wave.anim = go.Add<Animation>();

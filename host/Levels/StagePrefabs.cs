@@ -7,13 +7,6 @@ public static class StagePrefabs
 
 	public static LayerMask Mask(string name) { return 1 << LayerMask.NameToLayer(name); }
 
-	static AudioClip[] Clips(string name, int count)
-	{
-		AudioClip[] clips = new AudioClip[count];
-		for (int i = 0; i < count; i++) clips[i] = Art.Clip(name + i, 1f);
-		return clips;
-	}
-
 	static Material Mat(string name, Color color)
 	{
 		Material m = Art.Mat(name);
@@ -29,16 +22,22 @@ public static class StagePrefabs
 		return Art.Prefab(go);
 	}
 
-	/// <summary>A trigger ball on a layer that flies (missiles and shots), with its trail child.</summary>
-	public static GameObject Projectile(string name, out TrailRenderer trail, Transform parent = null)
+	/// <summary>A small trigger ball that flies (missiles and shots).</summary>
+	public static GameObject Projectile(string name, Transform parent = null)
 	{
 		GameObject go = Art.Obj(name, parent);
 		SphereCollider col = go.Add<SphereCollider>();
 		col.radius = 0.5f;
 		col.isTrigger = true;
-		trail = Art.Obj("Trail", go.transform).Add<TrailRenderer>();
-		trail.time = 0.5f;
 		return go;
+	}
+
+	/// <summary>The trail a shot leaves behind it.</summary>
+	public static GameObject Trail(GameObject shot)
+	{
+		GameObject trail = Art.Obj("Trail", shot.transform);
+		trail.Add<TrailRenderer>().time = 0.5f;
+		return trail;
 	}
 
 	/// <summary>The sphere around the player that shots and diamonds leave (they go when they do).</summary>
@@ -98,7 +97,7 @@ public static class StagePrefabs
 	/// <summary>The orbs' shot at the player: Type 1 fires it straight, Type 2 gives it the player to home on.</summary>
 	public static GameObject EnemyMissile()
 	{
-		GameObject go = Projectile("EnemyMissile", out TrailRenderer trail);
+		GameObject go = Projectile("EnemyMissile");
 		go.Add<EnemyMissileBehaviour>();
 		return Art.Prefab(go);
 	}
