@@ -8,7 +8,7 @@ public static partial class Levels
 	static void BasicTraining()
 	{
 		// Play Games: the main menu's object when it was kept, else one of the stage's own.
-		if (Object.FindObjectOfType<GPGManager>() == null)
+		if (EngineHost.Find("GPGManager") == null)
 		{
 			GameObject gpg = Art.Obj("GPGManager");
 			gpg.Add<GPGManager>();

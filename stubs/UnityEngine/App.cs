@@ -5,10 +5,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone { get { return true; } }
-	}
+	public class AsyncOperation : YieldInstruction { }
 
 	public static class Application
 	{
@@ -65,7 +62,6 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
 		}
 		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 
 		/// <summary>Reads the file again on the next call (after the host names another file).</summary>
 		internal static void Forget() { values = null; }
@@ -82,7 +78,6 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { EngineHost.Print(message == null ? "Null" : message.ToString()); }
 		public static void LogError(object message) { EngineHost.Print("Error: " + message); }
-		public static void LogWarning(object message) { EngineHost.Print("Warning: " + message); }
 		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}

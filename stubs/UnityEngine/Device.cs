@@ -55,14 +55,12 @@ namespace UnityEngine
 		public static readonly Gyroscope gyro = new Gyroscope();
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-		static readonly bool[] held = new bool[3], pressed = new bool[3], released = new bool[3];
+		static readonly bool[] held = new bool[3], pressed = new bool[3];
 		static readonly List<Touch> touchList = new List<Touch>();
 
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-		public static bool GetKey(KeyCode key) { return keysDown.Contains(key); }
 		public static bool GetMouseButton(int button) { return held[button]; }
 		public static bool GetMouseButtonDown(int button) { return pressed[button]; }
-		public static bool GetMouseButtonUp(int button) { return released[button]; }
 		public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out float v) ? v : 0f; }
 		public static Touch[] touches { get { return touchList.ToArray(); } }
 		public static int touchCount { get { return touchList.Count; } }
@@ -71,7 +69,6 @@ namespace UnityEngine
 		internal static void SetButton(int button, bool down)
 		{
 			if (down && !held[button]) pressed[button] = true;
-			if (!down && held[button]) released[button] = true;
 			held[button] = down;
 		}
 
@@ -89,7 +86,7 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			keysDown.Clear();
-			for (int b = 0; b < 3; b++) { pressed[b] = false; released[b] = false; }
+			for (int b = 0; b < 3; b++) pressed[b] = false;
 			touchList.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
 			for (int i = 0; i < touchList.Count; i++)
 			{

@@ -10,7 +10,7 @@ namespace UnityEngine
 	/// The engine's side that only the host calls:
 	/// Output, Lines, Levels, PrefsFile, Reset(), Seed(int), Step(), Run(seconds), LoadLevel(name),
 	/// BuildLevel(action), MakeAsset(go), RegisterResource(name, asset), Find(name),
-	/// SetScreen(w, h), SetMouse(x, y), MouseButton(button, down), SetAxis(name, value), PressKey(key),
+	/// SetMouse(x, y), MouseButton(button, down), SetAxis(name, value), PressKey(key),
 	/// Touch(id, phase, x, y), SetGyroscope(present, attitude), QuitRequested, OpenedUrls.
 	/// </summary>
 	public static class EngineHost
@@ -90,7 +90,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 		public static void SetMouse(float x, float y) { Input.mousePosition = new Vector3(x, y, 0f); }
 		public static void MouseButton(int button, bool down) { Input.SetButton(button, down); }
 		public static void SetAxis(string name, float value) { Input.axes[name] = value; }

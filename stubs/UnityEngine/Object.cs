@@ -37,12 +37,6 @@ namespace UnityEngine
 		public static Object Instantiate(Object original) { return Cloner.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, position, rotation); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null, null); }
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			foreach (GameObject go in EngineHost.SceneObjects)
-				if (go.activeInHierarchy) { T c = go.GetComponent<T>(); if (c != null) return c; }
-			return null;
-		}
 		internal virtual Object CloneAsset() { Object o = (Object)MemberwiseClone(); o.destroyed = false; return o; }
 	}
 
@@ -235,7 +229,6 @@ namespace UnityEngine
 		public bool IsInvoking(string methodName) { return EngineHost.IsInvoking(this, methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartCoroutine(this, routine); }
-		public void StopAllCoroutines() { EngineHost.StopCoroutines(this); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}

@@ -91,8 +91,6 @@ namespace UnityEngine
 			positions[index] = position;
 		}
 
-		public Vector3 GetPosition(int index) { return positions[index]; }
-
 		public void SetColors(Color start, Color end)
 		{
 			startColor = start;
@@ -215,8 +213,6 @@ namespace UnityEngine
 			this.height = height;
 			pixels = new Color[width * height];
 		}
-
-		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 
 		public void SetPixels(Color[] colors)
 		{
