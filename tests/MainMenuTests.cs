@@ -11,8 +11,8 @@ public class MainMenuTests
 		Start("MainMenu");
 		Do("gyro on", "level MainMenu", "wait 0.5");
 		AssertNotSaw("Level loaded: Prologue");
-		Do("click MainMenu ShowControlMode", "click MainMenu ShowMenu", "click MainMenu ShowMenu", "click LoginButtons SetButtonsAsLoggedIn");
-		AssertSaw("ControlModePanel animates ShowControlMode");
+		Do("click MainMenu ShowControlMode", "click MainMenu ShowControlMode", "click MainMenu ShowMenu", "click MainMenu ShowMenu", "click LoginButtons SetButtonsAsLoggedIn");
+		Assert.Single(EngineHost.Lines, l => l.Contains("animates ShowControlMode"));
 		AssertSaw("MenuPanel animates HideMenu");
 		Assert.True(EngineHost.Find("ButtonLogout").activeSelf);
 		Do("click MainMenu LoadGyro");
@@ -45,13 +45,5 @@ public class MainMenuTests
 		Do("gyro on", "level MainMenu", "enable UnlockAll", "click MainMenu LoadGyro");
 		Assert.Equal(1, Pref("BTStageUnlocked13"));
 		AssertSaw("Level loaded: TrainingRoom");
-	}
-
-	[Fact]
-	public void TheControlModeAnimationPlaysOnlyOnce()
-	{
-		Start("MainMenu");
-		Do("gyro on", "level MainMenu", "click MainMenu ShowControlMode", "click MainMenu ShowControlMode");
-		Assert.Single(EngineHost.Lines, l => l.Contains("animates ShowControlMode"));
 	}
 }
