@@ -11,7 +11,8 @@ public static class Commands
 @"wait SECONDS                     let the game run
 frames N                         run N frames
 look OBJECT | look away          turn the camera (the gaze) to an object, or to the empty sky
-click OBJECT METHOD [ARG]        call a public method of the object's scripts (a UI button's onClick)
+click OBJECT [METHOD [ARG]]      press a UI button (its onClick), or call a public method of the object's scripts
+                                 (ARG: a number, text, x y z, or an object's name, for a texture the texture it shows)
 touch FINGER begin|move|end X Y [FINGER ...]  fingers on the screen, in one frame
 mouse X Y | mousedown [B] | mouseup [B] | axis NAME VALUE | key KEYCODE
 gyro on|off [X Y Z]              the phone has a gyroscope or not, and its attitude as Euler angles
@@ -24,10 +25,11 @@ contacts FILE                    the phone's contacts file (lines: name; number,
 gallery FOLDER                   where the phone's gallery keeps its pictures
 prefs KEY [VALUE]                print or set a PlayerPrefs key
 level NAME                       load a level
-state OBJECT                     print an object's place, whether it is active and (if drawn) shown
+state OBJECT                     print an object's place, whether it is active and (if drawn) shown, a UI graphic's alpha
 toggle OBJECT on|off             tick or untick a UI toggle
 enable OBJECT | disable OBJECT   switch an object of the level on or off (as the scene's designer would)
-help";
+help
+OBJECT is an object's name; NAME#2, NAME#3... are the second, third... made of that name.";
 
 	static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
@@ -88,7 +90,7 @@ help";
 			case "wait": EngineHost.Run(F(w[1])); break;
 			case "frames": for (int i = int.Parse(w[1]); i > 0; i--) EngineHost.Step(); break;
 			case "look": Look(w.Length > 1 ? Rest(line, 1) : "away"); break;
-			case "click": Click(Obj(w[1]), w[2], w.Length > 3 ? Rest(line, 3) : null); break;
+			case "click": Click(Obj(w[1]), w.Length > 2 ? w[2] : null, w.Length > 3 ? Rest(line, 3) : null); break;
 			case "touch":
 				for (int i = 1; i + 3 < w.Length; i += 4)
 				{
@@ -133,22 +135,38 @@ help";
 		EngineHost.Step();
 	}
 
-	/// <summary>Calls a public method of the first script of the object that has it, with the argument converted.</summary>
+	/// <summary>Presses the object's UI button, or calls a public method of the first script of the object that has it, with the argument converted.</summary>
 	static void Click(GameObject go, string method, string arg)
 	{
 		UnityEngine.UI.Button button = go.GetComponent<UnityEngine.UI.Button>();
 		if (button != null && !button.interactable) { Say(go.name + " is disabled"); EngineHost.Step(); return; }
+		if (method == null)
+		{
+			if (button == null) throw new ArgumentException(go.name + " has no button");
+			Call(() => button.onClick.Invoke());
+			return;
+		}
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 		{
 			MethodInfo m = mb.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
 			if (m == null) continue;
 			object[] args = arg == null ? null : new[] { Convert(arg, m.GetParameters()[0].ParameterType) };
-			try { m.Invoke(mb, args); }
-			catch (TargetInvocationException e) { EngineHost.Print(e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
-			EngineHost.Step();
+			Call(() => m.Invoke(mb, args));
 			return;
 		}
 		throw new ArgumentException(go.name + " has no public " + method);
+	}
+
+	/// <summary>Runs the game's code, prints what it throws (the frame goes on, as in Unity), then one frame.</summary>
+	static void Call(Action call)
+	{
+		try { call(); }
+		catch (Exception e)
+		{
+			if (e is TargetInvocationException) e = e.InnerException;
+			EngineHost.Print(e.GetType().Name + ": " + e.Message);
+		}
+		EngineHost.Step();
 	}
 
 	static object Convert(string arg, Type type)
@@ -158,25 +176,38 @@ help";
 		if (type.IsEnum) return Enum.Parse(type, arg);
 		if (type == typeof(int)) return int.Parse(arg, Inv);
 		if (type == typeof(float)) return F(arg);
-		if (type == typeof(Quaternion))
+		if (type == typeof(Quaternion) || type == typeof(Vector3))
 		{
 			string[] e = arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-			return Quaternion.Euler(F(e[0]), F(e[1]), F(e[2]));
+			Vector3 v = new Vector3(F(e[0]), F(e[1]), F(e[2]));
+			return type == typeof(Vector3) ? v : (object)Quaternion.Euler(v);
 		}
 		if (typeof(UnityEngine.Object).IsAssignableFrom(type))
 		{
 			GameObject go = Obj(arg);
-			return type == typeof(GameObject) ? go : (object)go.GetComponent(type);
+			object found = type == typeof(GameObject) ? go : typeof(Texture).IsAssignableFrom(type) ? Shown(go) : (object)go.GetComponent(type);
+			if (type.IsInstanceOfType(found)) return found;
 		}
 		throw new ArgumentException("can't pass " + arg + " as " + type.Name);
+	}
+
+	/// <summary>The texture the object shows: its renderer's (where a Webcam puts the device camera's), or a UI image's.</summary>
+	static Texture Shown(GameObject go)
+	{
+		Renderer r = go.GetComponent<Renderer>();
+		if (r != null && r.sharedMaterial != null && r.sharedMaterial.mainTexture != null) return r.sharedMaterial.mainTexture;
+		UnityEngine.UI.Image image = go.GetComponent<UnityEngine.UI.Image>();
+		return image != null && image.sprite != null ? image.sprite.texture : null;
 	}
 
 	static void State(GameObject go)
 	{
 		Transform t = go.transform;
+		UnityEngine.UI.Graphic graphic = go.GetComponent<UnityEngine.UI.Graphic>();
 		Say(string.Format(Inv, "{0}: active {1}, position ({2:0.##}, {3:0.##}, {4:0.##}), euler ({5:0.#}, {6:0.#}, {7:0.#}), scale ({8:0.##}, {9:0.##}, {10:0.##})",
 			go.name, go.activeInHierarchy, t.position.x, t.position.y, t.position.z,
 			t.eulerAngles.x, t.eulerAngles.y, t.eulerAngles.z, t.localScale.x, t.localScale.y, t.localScale.z)
-			+ (go.GetComponent<Renderer>() != null ? ", shown " + go.GetComponent<Renderer>().enabled : ""));
+			+ (go.GetComponent<Renderer>() != null ? ", shown " + go.GetComponent<Renderer>().enabled : "")
+			+ (graphic != null ? string.Format(Inv, ", shown {0}, alpha {1:0.##}", graphic.enabled, graphic.color.a) : ""));
 	}
 }

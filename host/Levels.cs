@@ -30,20 +30,19 @@ public static partial class Levels
 
 	public static IEnumerable<string> Names { get { return Table.Keys.OrderBy(n => n); } }
 
-	static bool Build(string name)
+	static Action Builder(string name)
 	{
-		if (!Table.TryGetValue(name, out MethodInfo builder)) return false;
-		builder.Invoke(null, null);
-		return true;
+		if (!Table.TryGetValue(name, out MethodInfo builder)) return null;
+		return () => builder.Invoke(null, null);
 	}
 
-	/// <summary>A fresh start of the game at that level (the prefs file and seed stay as set).</summary>
+	/// <summary>A fresh start of the game (the prefs file and seed stay as set), at that level if one is named.</summary>
 	public static void Start(string level)
 	{
 		EngineHost.Reset();
 		GooglePlayGames.PlayGamesPlatform.Reset();
 		AndroidDevice.Reset();
-		EngineHost.Levels = Build;
-		EngineHost.LoadLevel(level);
+		EngineHost.Levels = Builder;
+		if (level != null) EngineHost.LoadLevel(level);
 	}
 }

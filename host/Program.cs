@@ -1,4 +1,4 @@
-// The host: does Unity's part for the game's scripts. Starts a level, then runs typed commands from standard input.
+// The host: does Unity's part for the game's scripts. Starts a level (or none, for commands that set the phone up first), then runs typed commands from standard input.
 using System;
 using UnityEngine;
 
@@ -13,12 +13,10 @@ public static class Program
 			else if (args[i] == "--seed" && i + 1 < args.Length) EngineHost.Seed(int.Parse(args[++i]));
 			else level = args[i];
 		}
-		if (level == null)
-		{
-			Console.WriteLine("usage: dotnet run --project host -- <Level> [--prefs FILE] [--seed N]; levels: " + string.Join(", ", Levels.Names));
-			return 1;
-		}
 		Levels.Start(level);
+		if (level == null)
+			Console.WriteLine("usage: dotnet run --project host -- [Level] [--prefs FILE] [--seed N]; levels: " + string.Join(", ", Levels.Names)
+				+ "\nNo level yet: set the phone up (gyro, signin, prefs...), then type level NAME.");
 		string line;
 		while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null)
 		{

@@ -10,7 +10,7 @@ public class ARMarkerTests
 	public void CharactersArePlacedOnTheMarkerAndTheSceneFollowsItsMarker()
 	{
 		Start("ARMarker", "CreditsAvailable=100");
-		Do("frames 1", "marker ImageTarget found", "click ItemButton(Clone) ButtonPressed");
+		Do("frames 1", "marker ImageTarget found", "click ItemButton(Clone)");
 		GameObject robot = EngineHost.Find("Robot(Clone)");
 		Assert.Same(EngineHost.Find("ImageTarget").transform, robot.transform.parent);
 		Assert.True(Find<MeshRenderer>("RobotBody").enabled);
@@ -18,7 +18,7 @@ public class ARMarkerTests
 		Assert.True(robot == null);
 		Assert.NotNull(EngineHost.Find("Robot(Clone)"));
 
-		Do("click ARMarkerController ItemSelected 2");
+		Do("click ItemButton(Clone)#3");
 		AssertSaw("CreditsToSpend: 800");
 		Assert.False(Find<Button>("BuyButton").interactable);
 		Do("click ARMarkerController OpenMarkerUrl");
@@ -38,7 +38,7 @@ public class ARMarkerTests
 	public void ACharacterIsHiddenWhileTheMarkerIsLost()
 	{
 		Start("ARMarker");
-		Do("frames 1", "click ItemButton(Clone) ButtonPressed");
+		Do("frames 1", "click ItemButton(Clone)");
 		MeshRenderer body = Find<MeshRenderer>("RobotBody");
 		Assert.False(body.enabled);
 		Do("marker ImageTarget found");

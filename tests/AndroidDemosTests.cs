@@ -40,7 +40,7 @@ public class AndroidDemosTests
 		Do("click Contacts LoadContacts", "click Voice StartVoiceRecognition", "speak hello|yellow", "click Web StartBrowser Url");
 		Assert.Equal("1: Ann / 555 1 555 2  / ann@x.com \n2: Bob / 600  / \n3: Cid /  / cid@x.com \n", ContactsText());
 		Assert.Equal("hello\nyellow\n", Find<Text>("VoiceResults").text);
-		Assert.Equal("http://www.google.com", EngineHost.OpenedUrls[0]);
+		Assert.Equal("http://example.com", EngineHost.OpenedUrls[0]);
 
 		Screenshot shot = Find<Screenshot>("ScreenshotButton");
 		shot.TakeScreenshot();

@@ -10,7 +10,7 @@ public class EntertainmentTests
 	public void TheFirstCharacterIsPlacedNamedMovedAndRemoved()
 	{
 		Start("Entertainment");
-		Do("frames 1", "click ItemButton(Clone) ButtonPressed", "wait 0.5");
+		Do("frames 1", "click ItemButton(Clone)", "wait 0.5");
 		GameObject robot = EngineHost.Find("Robot(Clone)");
 		Assert.Equal(new Vector3(0f, 1f, 0f), robot.transform.position);
 		Do("mouse 640 360", "mousedown", "mouseup");
@@ -34,7 +34,7 @@ public class EntertainmentTests
 	public void TwoFingersRotateAboutYOrXScaleOrMoveInDepthByTheirGesture()
 	{
 		Start("Entertainment");
-		Do("frames 1", "click ItemButton(Clone) ButtonPressed", "wait 0.5");
+		Do("frames 1", "click ItemButton(Clone)", "wait 0.5");
 		Transform robot = EngineHost.Find("Robot(Clone)").transform, body = EngineHost.Find("RobotBody").transform;
 		Gesture("0 move 408.2 297.9 1 move 871.8 422.1", "0 move 431.2 240 1 move 848.8 480");
 		Assert.Equal(330.2f, body.localEulerAngles.y, 0.1f);

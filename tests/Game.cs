@@ -15,7 +15,7 @@ public static class Game
 	/// <summary>Starts the level as a new phone would (empty prefs, fixed seed); prefs given as "key=value".</summary>
 	public static void Start(string level, params string[] prefs) { Start(null, level, prefs); }
 
-	/// <summary>The same, with the game's statics set by `setup` as an earlier level would leave them.</summary>
+	/// <summary>The same, with `setup` run on the fresh game before the level loads: the phone's state (commands), or the game's statics as an earlier level would leave them.</summary>
 	public static void Start(Action setup, string level, params string[] prefs)
 	{
 		EngineHost.Output = line => { };
@@ -23,8 +23,9 @@ public static class Game
 		File.WriteAllLines(EngineHost.PrefsFile, prefs.Select(p => p.Replace('=', '\t')));
 		EngineHost.Seed(1);
 		FreshStatics();
+		Levels.Start(null);
 		setup?.Invoke();
-		Levels.Start(level);
+		EngineHost.LoadLevel(level);
 	}
 
 	static Dictionary<FieldInfo, object> firstValues;

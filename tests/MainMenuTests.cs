@@ -8,8 +8,8 @@ public class MainMenuTests
 	[Fact]
 	public void WithGyroscopeThePlayerPicksTheModeAndOpensTheMenu()
 	{
-		Start("MainMenu");
-		Do("gyro on", "level MainMenu", "wait 0.5");
+		Start(() => Do("gyro on"), "MainMenu");
+		Do("wait 0.5");
 		AssertNotSaw("Level loaded: Prologue");
 		Do("click MainMenu ShowControlMode", "click MainMenu ShowControlMode", "click MainMenu ShowMenu", "click MainMenu ShowMenu", "click LoginButtons SetButtonsAsLoggedIn");
 		Assert.Single(EngineHost.Lines, l => l.Contains("animates ShowControlMode"));
@@ -32,8 +32,8 @@ public class MainMenuTests
 	[Fact]
 	public void OnceThePrologueIsDoneThePadGoesToTheTrainingRoom()
 	{
-		Start("MainMenu", "PrologueCompleted=1");
-		Do("gyro on", "level MainMenu", "click MainMenu LoadPad");
+		Start(() => Do("gyro on"), "MainMenu", "PrologueCompleted=1");
+		Do("click MainMenu LoadPad");
 		AssertSaw("Level loaded: TrainingRoom");
 		AssertNotSaw("Level loaded: Prologue");
 	}
@@ -41,9 +41,9 @@ public class MainMenuTests
 	[Fact]
 	public void UnlockAllOpensEveryStageAndSkipsThePrologue()
 	{
-		Start("MainMenu");
-		Do("gyro on", "level MainMenu", "enable UnlockAll", "click MainMenu LoadGyro");
+		Start(() => Do("gyro on"), "MainMenu");
+		Do("enable UnlockAll");
 		Assert.Equal(1, Pref("BTStageUnlocked13"));
-		AssertSaw("Level loaded: TrainingRoom");
+		Assert.Equal(1, Pref("PrologueCompleted"));
 	}
 }

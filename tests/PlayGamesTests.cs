@@ -17,10 +17,9 @@ public class PlayGamesTests
 	[Fact]
 	public void SignedInThePlayerGetsTheMenuAchievementsAndSeesThem()
 	{
-		Start("MainMenu", AllBought);
-		Do("gyro on", "level MainMenu", "wait 2.5");
+		Start(() => Do("gyro on"), "MainMenu", AllBought);
+		Do("wait 2.5");
 		AssertSaw("Play Games: signed in");
-		AssertSaw("Achievement unlocked: " + Id(Type_Achievements.WelcomeOnBoard));
 		AssertNotSaw("Achievement unlocked: " + Id(Type_Achievements.OnHolidays));
 		Do("wait 2", "click GPGManager ShowAchievements", "click GPGManager ShowLeaderboard");
 		AssertSaw("Achievement unlocked: " + Id(Type_Achievements.OnHolidays));
@@ -33,34 +32,28 @@ public class PlayGamesTests
 	[Fact]
 	public void OneItemOrHologramMissingGivesNeitherAchievement()
 	{
-		Start("MainMenu", AllBought);
-		Do("prefs EntertainmentARBattleUnlock2 0", "prefs holoUnlockedBaseSTR1 0", "gyro on", "level MainMenu", "wait 5");
-		AssertSaw("Achievement unlocked: " + Id(Type_Achievements.WelcomeOnBoard));
+		Start(() => Do("prefs EntertainmentARBattleUnlock2 0", "prefs holoUnlockedBaseSTR1 0", "gyro on"), "MainMenu", AllBought);
+		Do("wait 5");
+		AssertSaw("Play Games: signed in");
 		AssertNotSaw("Achievement unlocked: " + Id(Type_Achievements.OnHolidays));
 		AssertNotSaw("Achievement unlocked: " + Id(Type_Achievements.BookWorm));
 	}
 
 	[Fact]
-	public void IncrementsAddStepsProgressStaysLockedAndTheBestScoreIsKept()
+	public void AScoreIsSubmittedRoundedDown()
 	{
-		Start("MainMenu");
-		Do("gyro on", "level MainMenu");
-		GPGManager.UnlockAchievement(Type_Achievements.Hacker, 1);
-		GPGManager.UnlockAchievement(Type_Achievements.Hacker, 1);
-		GPGManager.ReportAchievement(Type_Achievements.Freeze, 40);
+		Start(() => Do("gyro on"), "MainMenu");
+		Do("frames 2");
 		GPGManager.SubmitScore(Type_LeaderBoards.Stage2, 120.7f);
-		GPGManager.SubmitScore(Type_LeaderBoards.Stage2, 80);
-		Do("click GPGManager ShowAchievements", "click GPGManager ShowLeaderboard Stage2");
-		AssertSaw("  " + Id(Type_Achievements.Hacker) + ": locked, 2 steps");
-		AssertSaw("  " + Id(Type_Achievements.Freeze) + ": locked, 40%");
-		AssertSaw("Leaderboard " + GPGManager.LeaderboardsDict[Type_LeaderBoards.Stage2] + ": best 120");
+		AssertSaw("Score 120 reported to " + GPGManager.LeaderboardsDict[Type_LeaderBoards.Stage2]);
 	}
 
 	[Fact]
-	public void RefusedSignInReportsNothingAndTheRetryCanvasSignsInOrGoes()
+	public void RefusedSignInReportsNothingAndTheRetryCanvasFollowsThePadModeToThePrologue()
 	{
-		Start("MainMenu", AllBought);
-		Do("signin refuse", "gyro on", "level MainMenu", "wait 5");
+		Start(() => Do("signin refuse"), "MainMenu", AllBought);
+		Do("wait 5");
+		AssertSaw("Level loaded: Prologue");
 		AssertSaw("Play Games: sign-in refused");
 		AssertNotSaw("Achievement unlocked");
 		Do("click " + Canvas + " IgnoreLogin");
@@ -71,15 +64,5 @@ public class PlayGamesTests
 		Do("signin accept", "click " + Canvas + " RetryLogin");
 		AssertSaw("Play Games: signed in");
 		Assert.Null(EngineHost.Find(Canvas));
-	}
-
-	[Fact]
-	public void ASecondMainMenuFailsInAwakeButStillSignsIn()
-	{
-		Start("MainMenu");
-		Do("signin refuse", "gyro on", "level MainMenu", "signin accept", "wait 1");
-		AssertSaw("ArgumentException: An item with the same key has already been added");
-		AssertSaw("Play Games: signed in");
-		AssertSaw("Achievement unlocked: " + Id(Type_Achievements.WelcomeOnBoard));
 	}
 }

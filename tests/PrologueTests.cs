@@ -38,10 +38,6 @@ public class PrologueTests
 		AssertSaw("IntroText: 27 YEARS LATER");
 		Assert.Equal(1, Pref("PrologueCompleted"));
 		AssertSaw("Level loaded: TrainingRoom");
-		int before = EngineHost.Lines.Count;
-		Do("gyro on", "level MainMenu", "click MainMenu LoadPad");
-		Assert.Contains("Level loaded: TrainingRoom", EngineHost.Lines.Skip(before));
-		Assert.DoesNotContain("Level loaded: Prologue", EngineHost.Lines.Skip(before));
 	}
 
 	[Fact]

@@ -10,9 +10,8 @@ public class TrainingStageTests
 	/// <summary>The stage of that wave (index from 0), as the wave room leaves it in the static before loading it.</summary>
 	static void Stage(int wave)
 	{
-		Start("BasicTraining");
-		BasicTrainingStaticData.waveIndex = wave;
-		Do("level BasicTraining", "frames 1");
+		Start(() => BasicTrainingStaticData.waveIndex = wave, "BasicTraining");
+		Do("frames 1");
 	}
 
 	static void KillAll(string enemy)
@@ -79,8 +78,9 @@ public class TrainingStageTests
 	public void AMultiMissileSalvoCountsAMultiHitAndTheChallengeNeedsThem()
 	{
 		Stage(10);
+		MissileBehaviour.maxNoise = 0; // the salvo flies straight at the third orb, which is ahead
 		Do("wait 6");
-		for (int i = 0; i < 32; i++) Do("look OrbeType2(Clone)");
+		for (int i = 0; i < 32; i++) Do("look OrbeType2(Clone)#3");
 		Do("wait 8");
 		Assert.Equal(1, GameController.multiHits);
 
@@ -105,8 +105,8 @@ public class TrainingStageTests
 	public void AnOrbScoresByWhatItIsDoing()
 	{
 		Stage(0);
-		Do("click OrbeType1(Clone) SetDamage 10", "click OrbeType1(Clone) ShootToPlayers", "wait 3.5", "click OrbeType1(Clone) SetDamage 10");
-		Do("click OrbeType1(Clone) ShootToPlayers", "wait 6.5", "click OrbeType1(Clone) SetDamage 10", "wait 3");
+		Do("look away", "click OrbeType1(Clone) SetDamage 10", "wait 2.5", "click OrbeType1(Clone) PerformShoot", "click OrbeType1(Clone) SetDamage 10", "wait 2.5");
+		Do("click OrbeType1(Clone) ShootToPlayers", "wait 3.5", "click OrbeType1(Clone) SetDamage 10", "wait 3");
 		AssertSaw("NewScore: +100");
 		AssertSaw("NewScore: +200");
 		AssertSaw("NewScore: +50");

@@ -1,4 +1,4 @@
-// Level Stereo: the stereo view tools (eye cameras, split and offset values, gaze calibration, HUD replica, layout and effect helpers).
+// Levels Stereo and FullScreen: the stereo view tools (eye cameras, split and offset values, gaze calibration, HUD replica, layout and effect helpers).
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -90,6 +90,14 @@ public static partial class Levels
 		ImageFill fill = Art.UI("LoadingBar", canvas.transform).Add<ImageFill>();
 		fill.image = Art.Image("LoadingBarImage", fill.transform);
 		fill.timeToFill = 3;
+	}
+
+	/// <summary>The same tools in the full-screen view: CameraFull on, both eye cameras off.</summary>
+	[Level("FullScreen")]
+	static void FullScreen()
+	{
+		Stereo();
+		EngineHost.Find("ViewMode").GetComponent<SetViewMode>().stereoMode = false;
 	}
 
 	static Camera StereoEye(string name, Vector3 position, Rect rect, Transform parent)

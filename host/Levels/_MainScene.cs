@@ -28,7 +28,7 @@ public static partial class Levels
 		voice.resultsHandler = DemoText("VoiceResults", voice.transform);
 
 		Art.UI("Web", canvas.transform).Add<WebScript>();
-		DemoText("Url", canvas.transform).SetText("http://www.google.com");
+		DemoText("Url", canvas.transform).SetText("http://example.com");
 
 		GameObject hud = Art.UI("HUD", canvas.transform);
 		Art.Image("Crosshair", hud.transform);

@@ -9,15 +9,19 @@ namespace GooglePlayGames
 	{
 		public bool authenticated { get; private set; }
 
+		// The service answers after its own sign-in screen: on the next frame.
 		public void Authenticate(Action<bool> callback)
 		{
-			if (!authenticated)
+			EngineHost.NextFrame(() =>
 			{
-				authenticated = PlayGamesPlatform.SignInAccepted;
-				EngineHost.Print(authenticated ? "Play Games: signed in" : "Play Games: sign-in refused");
-			}
-			if (callback != null)
-				callback(authenticated);
+				if (!authenticated)
+				{
+					authenticated = PlayGamesPlatform.SignInAccepted;
+					EngineHost.Print(authenticated ? "Play Games: signed in" : "Play Games: sign-in refused");
+				}
+				if (callback != null)
+					callback(authenticated);
+			});
 		}
 	}
 }

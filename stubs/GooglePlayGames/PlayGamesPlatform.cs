@@ -99,6 +99,7 @@ namespace GooglePlayGames
 					boards.Add(board);
 				if (!known || score > best)
 					bestScores[board] = score;
+				EngineHost.Print("Score " + score + " reported to " + board + " (best " + bestScores[board] + ")");
 			}
 			if (callback != null)
 				callback(ok);

@@ -11,7 +11,8 @@ namespace UnityEngine
 	/// Output, Lines, Levels, PrefsFile, Reset(), Seed(int), Step(), Run(seconds), LoadLevel(name),
 	/// BuildLevel(action), MakeAsset(go), RegisterResource(name, asset), Find(name),
 	/// SetMouse(x, y), MouseButton(button, down), SetAxis(name, value), PressKey(key),
-	/// Touch(id, phase, x, y), SetGyroscope(present, attitude), QuitRequested, OpenedUrls.
+	/// Touch(id, phase, x, y), SetGyroscope(present, attitude), QuitRequested, OpenedUrls;
+	/// and NextFrame(action), which the plugin stand-ins call.
 	/// </summary>
 	public static class EngineHost
 	{
@@ -20,8 +21,8 @@ namespace UnityEngine
 		public static Action<string> Output = line => Console.WriteLine(line);
 		/// <summary>Every screen line of this run, for tests.</summary>
 		public static readonly List<string> Lines = new List<string>();
-		/// <summary>Builds the named level's objects; false when the table has no such level.</summary>
-		public static Func<string, bool> Levels = name => false;
+		/// <summary>The builder of the named level's objects; null when the table has no such level.</summary>
+		public static Func<string, Action> Levels = name => null;
 		public static string PrefsFile = "playerprefs.txt";
 		public static bool QuitRequested;
 		public static readonly List<string> OpenedUrls = new List<string>();
@@ -31,6 +32,7 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, double>> pendingDestroy = new List<KeyValuePair<Object, double>>();
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		static readonly List<Action> nextFrame = new List<Action>();
 		static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>();
 		static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
 		static int buildDepth, created;
@@ -54,7 +56,7 @@ namespace UnityEngine
 		/// <summary>Forgets the whole scene and every engine state, as a fresh start of the game.</summary>
 		public static void Reset()
 		{
-			objects.Clear(); pendingAwake.Clear(); pendingDestroy.Clear(); invokes.Clear(); coroutines.Clear();
+			objects.Clear(); pendingAwake.Clear(); pendingDestroy.Clear(); invokes.Clear(); coroutines.Clear(); nextFrame.Clear();
 			resources.Clear(); Lines.Clear(); OpenedUrls.Clear();
 			buildDepth = 0; pendingLevel = null; clock = 0; QuitRequested = false;
 			Time.Reset(); Input.Reset(); Screen.Reset(); PlayerPrefs.Forget();
@@ -83,12 +85,18 @@ namespace UnityEngine
 		public static void RegisterResource(string name, Object asset) { resources[name] = asset; }
 		internal static Object LoadResource(string name) { return resources.TryGetValue(name, out Object o) ? o : null; }
 
-		/// <summary>The live scene object with that name, active or not.</summary>
+		/// <summary>The live scene object with that name, active or not; "NAME#2" is the second made of that name.</summary>
 		public static GameObject Find(string name)
 		{
-			foreach (GameObject g in SceneObjects) if (g.name == name) return g;
+			int hash = name.LastIndexOf('#'), nth;
+			if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth)) name = name.Substring(0, hash);
+			else nth = 1;
+			foreach (GameObject g in SceneObjects) if (g.name == name && --nth == 0) return g;
 			return null;
 		}
+
+		/// <summary>Runs the action at the start of the next frame (a service that answers later).</summary>
+		public static void NextFrame(Action action) { nextFrame.Add(action); }
 
 		public static void SetMouse(float x, float y) { Input.mousePosition = new Vector3(x, y, 0f); }
 		public static void MouseButton(int button, bool down) { Input.SetButton(button, down); }
@@ -115,6 +123,13 @@ namespace UnityEngine
 			Time.deltaTime = FrameStep;
 			Time.time = (float)clock;
 			Time.frameCount++;
+			Action[] answers = nextFrame.ToArray();
+			nextFrame.Clear();
+			foreach (Action answer in answers)
+			{
+				try { answer(); }
+				catch (Exception e) { PrintException(e); }
+			}
 			Physics.Step();
 			if (Input.GetMouseButtonDown(0)) Physics.MouseDown(Input.mousePosition);
 			foreach (MonoBehaviour mb in Scripts())
@@ -385,16 +400,16 @@ namespace UnityEngine
 			if (pendingLevel == null) return;
 			string name = pendingLevel;
 			pendingLevel = null;
+			Action build = Levels(name);
+			if (build == null) { Print("Level '" + name + "' is not in the build settings"); return; }
 			foreach (GameObject g in objects.ToArray())
 				if (g.transform.parent == null && !g.keepOnLoad && g.InScene) DestroyNow(g);
 			pendingDestroy.RemoveAll(p => p.Key.destroyed);
 			Application.loadedLevelName = name;
 			Print("Level loaded: " + name);
-			bool known = false;
-			BuildLevel(() => known = Levels(name));
+			BuildLevel(build);
 			// what the level's Awake destroyed goes before the level's first frame (its Start never runs)
 			ProcessDestroys();
-			if (!known) Print("Level '" + name + "' is not in the build settings");
 		}
 	}
 }
