@@ -42,7 +42,7 @@ namespace UnityEngine
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 
 		public override bool Equals(object other) { return other is Vector2 && x == ((Vector2)other).x && y == ((Vector2)other).y; }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
+		public override int GetHashCode() { return HashCode.Combine(x, y); }
 		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")"; }
 	}
 
@@ -125,7 +125,7 @@ namespace UnityEngine
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 
 		public override bool Equals(object other) { return other is Vector3 && this == (Vector3)other; }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
+		public override int GetHashCode() { return HashCode.Combine(x, y, z); }
 		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")"; }
 	}
 
@@ -335,7 +335,7 @@ namespace UnityEngine
 		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
 
 		public override bool Equals(object other) { return other is Quaternion && this == (Quaternion)other; }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
+		public override int GetHashCode() { return HashCode.Combine(x, y, z, w); }
 		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ", " + w.ToString("F1") + ")"; }
 	}
 
@@ -364,26 +364,31 @@ namespace UnityEngine
 		// t is clamped to [0, 1].
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 
-		// Like Lerp, going the short way round the circle.
+		// Like Lerp, going the short way round the circle: the turn from a to b is brought into [-180, 180].
 		public static float LerpAngle(float a, float b, float t)
 		{
-			float delta = Repeat(b - a, 360f);
-			if (delta > 180f)
-				delta -= 360f;
-			return a + delta * Clamp01(t);
+			float turn = (b - a) % 360f;
+			if (turn > 180f)
+				turn -= 360f;
+			else if (turn < -180f)
+				turn += 360f;
+			return a + turn * Clamp01(t);
 		}
 
-		// t wrapped into [0, length).
+		// t wrapped into [0, length): what is left over after taking out whole lengths.
 		public static float Repeat(float t, float length)
 		{
-			return Clamp(t - (float)Math.Floor(t / length) * length, 0f, length);
+			float rest = t % length;
+			if (rest < 0f)
+				rest += length;
+			return rest < length ? rest : 0f;
 		}
 
-		// t bouncing between 0 and length.
+		// t bouncing between 0 and length: up from 0 to length, back down to 0, and again.
 		public static float PingPong(float t, float length)
 		{
-			t = Repeat(t, length * 2f);
-			return length - Math.Abs(t - length);
+			float along = Repeat(t, length * 2f);
+			return along <= length ? along : length * 2f - along;
 		}
 	}
 
@@ -433,15 +438,15 @@ namespace UnityEngine
 	// A half-line: origin and unit direction.
 	public struct Ray
 	{
-		Vector3 m_Origin;
-		Vector3 m_Direction;
+		Vector3 start;
+		Vector3 heading;
 
-		public Ray(Vector3 origin, Vector3 direction) { m_Origin = origin; m_Direction = direction.normalized; }
+		public Ray(Vector3 origin, Vector3 direction) { start = origin; heading = direction.normalized; }
 
-		public Vector3 origin { get { return m_Origin; } set { m_Origin = value; } }
-		public Vector3 direction { get { return m_Direction; } set { m_Direction = value.normalized; } }
+		public Vector3 origin { get { return start; } set { start = value; } }
+		public Vector3 direction { get { return heading; } set { heading = value.normalized; } }
 
-		public Vector3 GetPoint(float distance) { return m_Origin + m_Direction * distance; }
+		public Vector3 GetPoint(float distance) { return start + heading * distance; }
 	}
 
 	// Random numbers from one generator the host can seed.

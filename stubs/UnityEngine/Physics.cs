@@ -7,10 +7,10 @@ namespace UnityEngine
 	// A shape on an object that rays hit and triggers sense.
 	public abstract class Collider : Component
 	{
-		bool m_Enabled = true;
+		bool isEnabled = true;
 		public bool isTrigger;
 
-		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
+		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
 
 		// Distance along the ray to where it enters the shape; a ray starting inside hits nothing.
 		internal abstract bool Intersect(Ray ray, out float distance, out Vector3 normal);
@@ -21,7 +21,7 @@ namespace UnityEngine
 		// Enabled, on a live object that is active in the scene.
 		internal bool Live
 		{
-			get { return this != null && m_Enabled && gameObject != null && gameObject.activeInHierarchy; }
+			get { return this != null && isEnabled && gameObject != null && gameObject.activeInHierarchy; }
 		}
 	}
 

@@ -13,36 +13,36 @@ namespace UnityEngine
 	// Position, rotation and scale of an object relative to its parent; world values follow the parent chain.
 	public class Transform : Component
 	{
-		Vector3 m_LocalPosition = Vector3.zero;
-		Quaternion m_LocalRotation = Quaternion.identity;
-		Vector3 m_LocalScale = Vector3.one;
+		Vector3 localPlace = Vector3.zero;
+		Quaternion localFacing = Quaternion.identity;
+		Vector3 localSize = Vector3.one;
 
 		// The hierarchy links are not copied by Instantiate: the copier links the copies itself.
-		[NonSerialized] Transform m_Parent;
+		[NonSerialized] Transform parentLink;
 		[NonSerialized] internal List<Transform> children = new List<Transform>();
 
 		public Transform() { }
 
-		public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
-		public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
-		public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
+		public Vector3 localPosition { get { return localPlace; } set { localPlace = value; } }
+		public Quaternion localRotation { get { return localFacing; } set { localFacing = value; } }
+		public Vector3 localScale { get { return localSize; } set { localSize = value; } }
 
 		public Vector3 localEulerAngles
 		{
-			get { return m_LocalRotation.eulerAngles; }
-			set { m_LocalRotation = Quaternion.Euler(value); }
+			get { return localFacing.eulerAngles; }
+			set { localFacing = Quaternion.Euler(value); }
 		}
 
 		public Vector3 position
 		{
-			get { return m_Parent is not null ? m_Parent.TransformPoint(m_LocalPosition) : m_LocalPosition; }
-			set { m_LocalPosition = m_Parent is not null ? m_Parent.InverseTransformPoint(value) : value; }
+			get { return parentLink is not null ? parentLink.TransformPoint(localPlace) : localPlace; }
+			set { localPlace = parentLink is not null ? parentLink.InverseTransformPoint(value) : value; }
 		}
 
 		public Quaternion rotation
 		{
-			get { return m_Parent is not null ? m_Parent.rotation * m_LocalRotation : m_LocalRotation; }
-			set { m_LocalRotation = m_Parent is not null ? Quaternion.Inverse(m_Parent.rotation) * value : value; }
+			get { return parentLink is not null ? parentLink.rotation * localFacing : localFacing; }
+			set { localFacing = parentLink is not null ? Quaternion.Inverse(parentLink.rotation) * value : value; }
 		}
 
 		public Vector3 eulerAngles
@@ -56,10 +56,10 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (m_Parent is null)
-					return m_LocalScale;
-				Vector3 p = m_Parent.lossyScale;
-				return new Vector3(p.x * m_LocalScale.x, p.y * m_LocalScale.y, p.z * m_LocalScale.z);
+				if (parentLink is null)
+					return localSize;
+				Vector3 p = parentLink.lossyScale;
+				return new Vector3(p.x * localSize.x, p.y * localSize.y, p.z * localSize.z);
 			}
 		}
 
@@ -69,7 +69,7 @@ namespace UnityEngine
 
 		public Transform parent
 		{
-			get { return m_Parent; }
+			get { return parentLink; }
 			set { SetParent(value, true); }
 		}
 
@@ -78,8 +78,8 @@ namespace UnityEngine
 			get
 			{
 				Transform t = this;
-				while (t.m_Parent is not null)
-					t = t.m_Parent;
+				while (t.parentLink is not null)
+					t = t.parentLink;
 				return t;
 			}
 		}
@@ -93,25 +93,25 @@ namespace UnityEngine
 		// worldPositionStays keeps the world pose (the local one is recomputed), otherwise the local pose is kept.
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
-			if (ReferenceEquals(newParent, m_Parent))
+			if (ReferenceEquals(newParent, parentLink))
 				return;
-			for (Transform t = newParent; t is not null; t = t.m_Parent)
+			for (Transform t = newParent; t is not null; t = t.parentLink)
 				if (ReferenceEquals(t, this))
 					return;
 			Vector3 worldPos = position;
 			Quaternion worldRot = rotation;
 			Vector3 worldScale = lossyScale;
-			if (m_Parent is not null)
-				m_Parent.children.Remove(this);
-			m_Parent = newParent;
+			if (parentLink is not null)
+				parentLink.children.Remove(this);
+			parentLink = newParent;
 			if (newParent is not null)
 				newParent.children.Add(this);
 			if (worldPositionStays)
 			{
 				position = worldPos;
 				rotation = worldRot;
-				Vector3 p = m_Parent is not null ? m_Parent.lossyScale : Vector3.one;
-				m_LocalScale = new Vector3(Divide(worldScale.x, p.x), Divide(worldScale.y, p.y), Divide(worldScale.z, p.z));
+				Vector3 p = parentLink is not null ? parentLink.lossyScale : Vector3.one;
+				localSize = new Vector3(Divide(worldScale.x, p.x), Divide(worldScale.y, p.y), Divide(worldScale.z, p.z));
 			}
 		}
 
@@ -126,16 +126,16 @@ namespace UnityEngine
 		// A local point to world space (scale, rotation, position, then the parent's).
 		public Vector3 TransformPoint(Vector3 point)
 		{
-			Vector3 scaled = new Vector3(point.x * m_LocalScale.x, point.y * m_LocalScale.y, point.z * m_LocalScale.z);
-			Vector3 p = m_LocalPosition + m_LocalRotation * scaled;
-			return m_Parent is not null ? m_Parent.TransformPoint(p) : p;
+			Vector3 scaled = new Vector3(point.x * localSize.x, point.y * localSize.y, point.z * localSize.z);
+			Vector3 p = localPlace + localFacing * scaled;
+			return parentLink is not null ? parentLink.TransformPoint(p) : p;
 		}
 
 		public Vector3 InverseTransformPoint(Vector3 point)
 		{
-			Vector3 p = m_Parent is not null ? m_Parent.InverseTransformPoint(point) : point;
-			p = Quaternion.Inverse(m_LocalRotation) * (p - m_LocalPosition);
-			return new Vector3(Divide(p.x, m_LocalScale.x), Divide(p.y, m_LocalScale.y), Divide(p.z, m_LocalScale.z));
+			Vector3 p = parentLink is not null ? parentLink.InverseTransformPoint(point) : point;
+			p = Quaternion.Inverse(localFacing) * (p - localPlace);
+			return new Vector3(Divide(p.x, localSize.x), Divide(p.y, localSize.y), Divide(p.z, localSize.z));
 		}
 
 		// Directions turn with the rotation only.
@@ -155,7 +155,7 @@ namespace UnityEngine
 		{
 			Quaternion turn = Quaternion.Euler(eulerAngles);
 			if (relativeTo == Space.Self)
-				m_LocalRotation = m_LocalRotation * turn;
+				localFacing = localFacing * turn;
 			else
 				rotation = turn * rotation;
 		}
@@ -166,7 +166,7 @@ namespace UnityEngine
 		{
 			Quaternion turn = Quaternion.AngleAxis(angle, axis);
 			if (relativeTo == Space.Self)
-				m_LocalRotation = m_LocalRotation * turn;
+				localFacing = localFacing * turn;
 			else
 				rotation = turn * rotation;
 		}
