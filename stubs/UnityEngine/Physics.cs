@@ -73,52 +73,38 @@ namespace UnityEngine
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
-	// Layers by name (the built-in ones first, then 8 upwards in the order first asked) and layer bit sets.
+	// Layers by name and layer bit sets. Every object starts on layer 0, which the host calls "Default";
+	// any other name gets the next index (up to 31, the bits of a mask) the first time it is asked for.
 	[Serializable]
 	public struct LayerMask
 	{
-		static readonly List<string> names = NewNames();
+		static readonly List<string> names = new List<string> { "Default" };
 
-		static List<string> NewNames()
-		{
-			List<string> list = new List<string>(new string[32]);
-			list[0] = "Default";
-			list[1] = "TransparentFX";
-			list[2] = "Ignore Raycast";
-			list[4] = "Water";
-			list[5] = "UI";
-			return list;
-		}
+		int bits;
 
-		int m_Mask;
+		public int value { get { return bits; } set { bits = value; } }
 
-		public int value { get { return m_Mask; } set { m_Mask = value; } }
-
+		// -1 once all 32 layers have names.
 		public static int NameToLayer(string layerName)
 		{
 			int index = names.IndexOf(layerName);
-			if (index >= 0)
-				return index;
-			for (int i = 8; i < 32; i++)
+			if (index < 0 && names.Count < 32)
 			{
-				if (names[i] == null)
-				{
-					names[i] = layerName;
-					return i;
-				}
+				names.Add(layerName);
+				index = names.Count - 1;
 			}
-			return -1;
+			return index;
 		}
 
-		public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
-		public static implicit operator LayerMask(int bits) { LayerMask m; m.m_Mask = bits; return m; }
+		public static implicit operator int(LayerMask mask) { return mask.bits; }
+		public static implicit operator LayerMask(int layers) { LayerMask m; m.bits = layers; return m; }
 	}
 
 	// Ray casts against the colliders of the scene, and the trigger and mouse messages.
 	public static class Physics
 	{
-		// Every layer but "Ignore Raycast".
-		const int DefaultRaycastLayers = ~(1 << 2);
+		// The mask of a cast that names none: every layer.
+		const int AllLayers = ~0;
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
@@ -145,7 +131,7 @@ namespace UnityEngine
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
-			return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers);
+			return Raycast(ray, out hitInfo, maxDistance, AllLayers);
 		}
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
@@ -155,7 +141,7 @@ namespace UnityEngine
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
-			return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, DefaultRaycastLayers);
+			return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, AllLayers);
 		}
 
 		static List<Collider> LiveColliders()
@@ -255,7 +241,7 @@ namespace UnityEngine
 			if (cam == null)
 				return;
 			RaycastHit hit;
-			if (Raycast(cam.ScreenPointToRay(screenPos), out hit, Mathf.Infinity, DefaultRaycastLayers))
+			if (Raycast(cam.ScreenPointToRay(screenPos), out hit, Mathf.Infinity, AllLayers))
 				EngineHost.SendToScripts(hit.collider.gameObject, "OnMouseDown", null);
 		}
 	}
