@@ -272,7 +272,7 @@ namespace UnityEngine
 				if (i.owner.destroyed) { invokes.Remove(i); continue; }
 				if (i.repeat > 0f) i.at += i.repeat; else invokes.Remove(i);
 				if (!Call(i.owner, i.method, null))
-					Print("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
+					Print("Invoke found no method " + i.method + " on " + i.owner.GetType().Name);
 			}
 		}
 
@@ -394,7 +394,7 @@ namespace UnityEngine
 			BuildLevel(() => known = Levels(name));
 			// what the level's Awake destroyed goes before the level's first frame (its Start never runs)
 			ProcessDestroys();
-			if (!known) Print("Level '" + name + "' is not in the build settings");
+			if (!known) Print("No level called " + name + " in the host's table");
 		}
 	}
 }

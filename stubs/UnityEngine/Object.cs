@@ -153,7 +153,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value)
 		{
 			if (!EngineHost.SendToScripts(this, methodName, value))
-				EngineHost.Print("SendMessage " + methodName + " has no receiver!");
+				EngineHost.Print("No script on " + name + " takes the message " + methodName);
 		}
 		public bool CompareTag(string t) { return tag == t; }
 
@@ -239,7 +239,7 @@ namespace UnityEngine
 	{
 		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
 		{
-			if (IsNullObj(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+			if (IsNullObj(original)) throw new ArgumentException("Instantiate needs an object to copy, not null or a destroyed one");
 			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
 			if (source == null) return original.CloneAsset();
 
