@@ -155,7 +155,6 @@ namespace UnityEngine
 			if (!EngineHost.SendToScripts(this, methodName, value))
 				EngineHost.Print("No script on " + name + " takes the message " + methodName);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		// The Unity 4 shortcuts on GameObject.
 		public GameObject gameObject { get { return this; } }
@@ -176,14 +175,12 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-		public bool CompareTag(string t) { return go.tag == t; }
 
 		// The Unity 4 shortcuts.
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 	}
 
 	public class Behaviour : Component

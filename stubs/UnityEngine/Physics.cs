@@ -13,7 +13,7 @@ namespace UnityEngine
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
 
 		// Distance along the ray to where it enters the shape; a ray starting inside hits nothing.
-		internal abstract bool Intersect(Ray ray, out float distance, out Vector3 normal);
+		internal abstract bool Intersect(Ray ray, out float distance);
 
 		internal abstract Vector3 WorldCenter { get; }
 		internal abstract float WorldRadius { get; }
@@ -42,10 +42,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal override bool Intersect(Ray ray, out float distance, out Vector3 normal)
+		internal override bool Intersect(Ray ray, out float distance)
 		{
 			distance = 0f;
-			normal = Vector3.zero;
 			Vector3 c = WorldCenter;
 			float r = WorldRadius;
 			Vector3 oc = ray.origin - c;
@@ -57,7 +56,6 @@ namespace UnityEngine
 			if (b > 0f || disc < 0f)
 				return false;
 			distance = -b - (float)Math.Sqrt(disc);
-			normal = (ray.GetPoint(distance) - c).normalized;
 			return true;
 		}
 	}
@@ -67,10 +65,7 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Vector3 point;
-		public Vector3 normal;
 		public float distance;
-
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	// Layers by name and layer bit sets. Every object starts on layer 0, which the host calls "Default";
@@ -115,8 +110,7 @@ namespace UnityEngine
 				if ((layerMask & (1 << c.gameObject.layer)) == 0)
 					continue;
 				float distance;
-				Vector3 normal;
-				if (!c.Intersect(ray, out distance, out normal) || distance > maxDistance)
+				if (!c.Intersect(ray, out distance) || distance > maxDistance)
 					continue;
 				if (found && distance >= hitInfo.distance)
 					continue;
@@ -124,14 +118,8 @@ namespace UnityEngine
 				hitInfo.collider = c;
 				hitInfo.distance = distance;
 				hitInfo.point = ray.GetPoint(distance);
-				hitInfo.normal = normal;
 			}
 			return found;
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-		{
-			return Raycast(ray, out hitInfo, maxDistance, AllLayers);
 		}
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
