@@ -9,8 +9,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string loadedLevelName { get; internal set; } = "";
-
 		/// <summary>The level is built at the end of this frame; every object not kept goes.</summary>
 		public static void LoadLevel(string name) { EngineHost.RequestLevel(name); }
 		public static AsyncOperation LoadLevelAsync(string name) { EngineHost.RequestLevel(name); return new AsyncOperation(); }

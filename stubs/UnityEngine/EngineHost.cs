@@ -58,8 +58,7 @@ namespace UnityEngine
 			resources.Clear(); Lines.Clear(); OpenedUrls.Clear();
 			buildDepth = 0; pendingLevel = null; clock = 0; QuitRequested = false;
 			Time.Reset(); Input.Reset(); Screen.Reset(); PlayerPrefs.Forget();
-			RenderSettings.Reset(); GUI.Reset(); WebCamTexture.Reset(); Social.Reset();
-			Application.loadedLevelName = "";
+			RenderSettings.Reset(); GUI.Reset(); Social.Reset();
 		}
 
 		public static void Seed(int seed) { Random.Seed(seed); }
@@ -388,7 +387,6 @@ namespace UnityEngine
 			foreach (GameObject g in objects.ToArray())
 				if (g.transform.parent == null && !g.keepOnLoad && g.InScene) DestroyNow(g);
 			pendingDestroy.RemoveAll(p => p.Key.destroyed);
-			Application.loadedLevelName = name;
 			Print("Level loaded: " + name);
 			bool known = false;
 			BuildLevel(() => known = Levels(name));

@@ -214,13 +214,6 @@ namespace UnityEngine
 			pixels = new Color[width * height];
 		}
 
-		public void SetPixels(Color[] colors)
-		{
-			if (colors.Length != pixels.Length)
-				throw new ArgumentException("SetPixels needs " + pixels.Length + " colours, not " + colors.Length);
-			pixels = (Color[])colors.Clone();
-		}
-
 		// Reads the screen into the texture at (destX, destY). Nothing is drawn, so the screen is black.
 		public void ReadPixels(Rect source, int destX, int destY)
 		{
@@ -348,13 +341,10 @@ namespace UnityEngine
 		}
 	}
 
-	// The device camera's picture. Its size is the camera's (set by the host) once playing, 16x16 before; Play and Stop are printed.
+	// The device camera's picture: 16x16 before it plays, the camera's 640x480 once playing; Play and Stop are printed.
 	public class WebCamTexture : Texture
 	{
-		public static int deviceWidth = 640;
-		public static int deviceHeight = 480;
-
-		internal static void Reset() { deviceWidth = 640; deviceHeight = 480; }
+		const int cameraWidth = 640, cameraHeight = 480;
 
 		public bool isPlaying { get; private set; }
 
@@ -367,8 +357,8 @@ namespace UnityEngine
 		public void Play()
 		{
 			isPlaying = true;
-			width = deviceWidth;
-			height = deviceHeight;
+			width = cameraWidth;
+			height = cameraHeight;
 			EngineHost.Print("Device camera on (" + width + "x" + height + ")");
 		}
 
