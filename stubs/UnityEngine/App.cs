@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static void Quit() { EngineHost.QuitRequested = true; EngineHost.Print("Application quit"); }
 	}
 
-	/// <summary>Saved preferences, kept in the file EngineHost.PrefsFile names (one "key type value" a line).</summary>
+	/// <summary>Saved preferences, kept in the file EngineHost.PrefsFile names (one key, a tab and its value a line).</summary>
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, string> values;
