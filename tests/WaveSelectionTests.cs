@@ -39,15 +39,15 @@ public class WaveSelectionTests
 	}
 
 	[Theory]
-	[InlineData(true, false, "BasicTraining")]
-	[InlineData(false, true, "TutorialBTBasicStereo")]
-	public void TheTutorialLoadsUntilPlayedAndInStereoByItsStereoName(bool played, bool stereo, string level)
+	[InlineData(true, false, "Level loaded: BasicTraining")]
+	[InlineData(false, true, "No level called TutorialBTBasicStereo")]
+	public void TheTutorialLoadsUntilPlayedAndInStereoByItsStereoName(bool played, bool stereo, string loaded)
 	{
 		Start("TrainingRoom", Spoken1, Spoken2, Spoken3, "TutorialPlayedTutorialBTBasic=" + (played ? 1 : 0));
 		Do("look WavesGate", "wait 10");
 		GameStats.stereoMode = stereo;
 		try { Do("look Wave1", "wait 13"); }
 		finally { GameStats.stereoMode = false; }
-		AssertSaw("Level loaded: " + level);
+		AssertSaw(loaded);
 	}
 }

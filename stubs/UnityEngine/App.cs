@@ -9,8 +9,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string loadedLevelName { get; internal set; } = "";
-
 		/// <summary>The level is built at the end of this frame; every object not kept goes.</summary>
 		public static void LoadLevel(string name) { EngineHost.RequestLevel(name); }
 		public static AsyncOperation LoadLevelAsync(string name) { EngineHost.RequestLevel(name); return new AsyncOperation(); }
@@ -18,7 +16,7 @@ namespace UnityEngine
 		public static void Quit() { EngineHost.QuitRequested = true; EngineHost.Print("Application quit"); }
 	}
 
-	/// <summary>Saved preferences, kept in the file EngineHost.PrefsFile names (one "key type value" a line).</summary>
+	/// <summary>Saved preferences, kept in the file EngineHost.PrefsFile names (one key, a tab and its value a line).</summary>
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, string> values;

@@ -60,8 +60,7 @@ namespace UnityEngine
 			resources.Clear(); Lines.Clear(); OpenedUrls.Clear();
 			buildDepth = 0; pendingLevel = null; clock = 0; QuitRequested = false;
 			Time.Reset(); Input.Reset(); Screen.Reset(); PlayerPrefs.Forget();
-			RenderSettings.Reset(); GUI.Reset(); WebCamTexture.Reset(); Social.Reset();
-			Application.loadedLevelName = "";
+			RenderSettings.Reset(); GUI.Reset(); Social.Reset();
 		}
 
 		public static void Seed(int seed) { Random.Seed(seed); }
@@ -287,7 +286,7 @@ namespace UnityEngine
 				if (i.owner.destroyed) { invokes.Remove(i); continue; }
 				if (i.repeat > 0f) i.at += i.repeat; else invokes.Remove(i);
 				if (!Call(i.owner, i.method, null))
-					Print("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
+					Print("Invoke found no method " + i.method + " on " + i.owner.GetType().Name);
 			}
 		}
 
@@ -401,11 +400,10 @@ namespace UnityEngine
 			string name = pendingLevel;
 			pendingLevel = null;
 			Action build = Levels(name);
-			if (build == null) { Print("Level '" + name + "' is not in the build settings"); return; }
+			if (build == null) { Print("No level called " + name + " in the host's table"); return; }
 			foreach (GameObject g in objects.ToArray())
 				if (g.transform.parent == null && !g.keepOnLoad && g.InScene) DestroyNow(g);
 			pendingDestroy.RemoveAll(p => p.Key.destroyed);
-			Application.loadedLevelName = name;
 			Print("Level loaded: " + name);
 			BuildLevel(build);
 			// what the level's Awake destroyed goes before the level's first frame (its Start never runs)

@@ -153,9 +153,8 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value)
 		{
 			if (!EngineHost.SendToScripts(this, methodName, value))
-				EngineHost.Print("SendMessage " + methodName + " has no receiver!");
+				EngineHost.Print("No script on " + name + " takes the message " + methodName);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		// The Unity 4 shortcuts on GameObject.
 		public GameObject gameObject { get { return this; } }
@@ -176,14 +175,12 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-		public bool CompareTag(string t) { return go.tag == t; }
 
 		// The Unity 4 shortcuts.
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 	}
 
 	public class Behaviour : Component
@@ -239,7 +236,7 @@ namespace UnityEngine
 	{
 		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
 		{
-			if (IsNullObj(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+			if (IsNullObj(original)) throw new ArgumentException("Instantiate needs an object to copy, not null or a destroyed one");
 			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
 			if (source == null) return original.CloneAsset();
 

@@ -7,13 +7,13 @@ namespace UnityEngine
 	// A shape on an object that rays hit and triggers sense.
 	public abstract class Collider : Component
 	{
-		bool m_Enabled = true;
+		bool isEnabled = true;
 		public bool isTrigger;
 
-		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
+		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
 
 		// Distance along the ray to where it enters the shape; a ray starting inside hits nothing.
-		internal abstract bool Intersect(Ray ray, out float distance, out Vector3 normal);
+		internal abstract bool Intersect(Ray ray, out float distance);
 
 		internal abstract Vector3 WorldCenter { get; }
 		internal abstract float WorldRadius { get; }
@@ -21,7 +21,7 @@ namespace UnityEngine
 		// Enabled, on a live object that is active in the scene.
 		internal bool Live
 		{
-			get { return this != null && m_Enabled && gameObject != null && gameObject.activeInHierarchy; }
+			get { return this != null && isEnabled && gameObject != null && gameObject.activeInHierarchy; }
 		}
 	}
 
@@ -42,10 +42,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal override bool Intersect(Ray ray, out float distance, out Vector3 normal)
+		internal override bool Intersect(Ray ray, out float distance)
 		{
 			distance = 0f;
-			normal = Vector3.zero;
 			Vector3 c = WorldCenter;
 			float r = WorldRadius;
 			Vector3 oc = ray.origin - c;
@@ -57,7 +56,6 @@ namespace UnityEngine
 			if (b > 0f || disc < 0f)
 				return false;
 			distance = -b - (float)Math.Sqrt(disc);
-			normal = (ray.GetPoint(distance) - c).normalized;
 			return true;
 		}
 	}
@@ -67,58 +65,41 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Vector3 point;
-		public Vector3 normal;
 		public float distance;
-
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
-	// Layers by name (the built-in ones first, then 8 upwards in the order first asked) and layer bit sets.
+	// Layers by name and layer bit sets. Every object starts on layer 0, which the host calls "Default";
+	// any other name gets the next index (up to 31, the bits of a mask) the first time it is asked for.
 	[Serializable]
 	public struct LayerMask
 	{
-		static readonly List<string> names = NewNames();
+		static readonly List<string> names = new List<string> { "Default" };
 
-		static List<string> NewNames()
-		{
-			List<string> list = new List<string>(new string[32]);
-			list[0] = "Default";
-			list[1] = "TransparentFX";
-			list[2] = "Ignore Raycast";
-			list[4] = "Water";
-			list[5] = "UI";
-			return list;
-		}
+		int bits;
 
-		int m_Mask;
+		public int value { get { return bits; } set { bits = value; } }
 
-		public int value { get { return m_Mask; } set { m_Mask = value; } }
-
+		// -1 once all 32 layers have names.
 		public static int NameToLayer(string layerName)
 		{
 			int index = names.IndexOf(layerName);
-			if (index >= 0)
-				return index;
-			for (int i = 8; i < 32; i++)
+			if (index < 0 && names.Count < 32)
 			{
-				if (names[i] == null)
-				{
-					names[i] = layerName;
-					return i;
-				}
+				names.Add(layerName);
+				index = names.Count - 1;
 			}
-			return -1;
+			return index;
 		}
 
-		public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
-		public static implicit operator LayerMask(int bits) { LayerMask m; m.m_Mask = bits; return m; }
+		public static implicit operator int(LayerMask mask) { return mask.bits; }
+		public static implicit operator LayerMask(int layers) { LayerMask m; m.bits = layers; return m; }
 	}
 
 	// Ray casts against the colliders of the scene, and the trigger and mouse messages.
 	public static class Physics
 	{
-		// Every layer but "Ignore Raycast".
-		const int DefaultRaycastLayers = ~(1 << 2);
+		// The mask of a cast that names none: every layer.
+		const int AllLayers = ~0;
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
@@ -129,8 +110,7 @@ namespace UnityEngine
 				if ((layerMask & (1 << c.gameObject.layer)) == 0)
 					continue;
 				float distance;
-				Vector3 normal;
-				if (!c.Intersect(ray, out distance, out normal) || distance > maxDistance)
+				if (!c.Intersect(ray, out distance) || distance > maxDistance)
 					continue;
 				if (found && distance >= hitInfo.distance)
 					continue;
@@ -138,14 +118,8 @@ namespace UnityEngine
 				hitInfo.collider = c;
 				hitInfo.distance = distance;
 				hitInfo.point = ray.GetPoint(distance);
-				hitInfo.normal = normal;
 			}
 			return found;
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-		{
-			return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers);
 		}
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
@@ -155,7 +129,7 @@ namespace UnityEngine
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
-			return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, DefaultRaycastLayers);
+			return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, AllLayers);
 		}
 
 		static List<Collider> LiveColliders()
@@ -255,7 +229,7 @@ namespace UnityEngine
 			if (cam == null)
 				return;
 			RaycastHit hit;
-			if (Raycast(cam.ScreenPointToRay(screenPos), out hit, Mathf.Infinity, DefaultRaycastLayers))
+			if (Raycast(cam.ScreenPointToRay(screenPos), out hit, Mathf.Infinity, AllLayers))
 				EngineHost.SendToScripts(hit.collider.gameObject, "OnMouseDown", null);
 		}
 	}
