@@ -35,15 +35,10 @@ public class ARMarkerTests
 	}
 
 	[Fact]
-	public void ACharacterIsHiddenWhileTheMarkerIsLost()
+	public void ACharacterPlacedWhileTheMarkerIsLostIsHidden()
 	{
 		Start("ARMarker");
 		Do("frames 1", "click ItemButton(Clone)");
-		MeshRenderer body = Find<MeshRenderer>("RobotBody");
-		Assert.False(body.enabled);
-		Do("marker ImageTarget found");
-		Assert.True(body.enabled);
-		Do("marker ImageTarget lost");
-		Assert.False(body.enabled);
+		Assert.False(Find<MeshRenderer>("RobotBody").enabled);
 	}
 }

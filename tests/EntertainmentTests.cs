@@ -100,9 +100,7 @@ public class EntertainmentTests
 			(WebCamTexture)Find<webCam>("CameraQuad").mat.mainTexture };
 		Assert.All(shown, t => Assert.True(t.isPlaying));
 		Assert.Same(shown[0], shown[1]);
-		Find<DrawWebCam>("CameraScreen").SetWCTexture(shown[3]);
-		Assert.True(Find<DrawWebCam>("CameraScreen").enabled);
-		Do("level ARMarker");
+		Do("click CameraScreen SetWCTexture Backdrop", "level ARMarker");
 		Assert.False(shown[0].isPlaying);
 		Assert.False(shown[3].isPlaying);
 	}

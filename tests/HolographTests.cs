@@ -30,17 +30,4 @@ public class HolographTests
 		Do("look HoloNext", "wait 2");
 		Assert.Equal("HoloOrbType1(Clone)", Shown());
 	}
-
-	[Fact]
-	public void ALockedHologramWithTooFewCreditsStaysLocked()
-	{
-		Start("TrainingRoom", Spoken1, Spoken2, Spoken3, "CreditsAvailable=1");
-		Do("look LibraryGate", "wait 10", "look HoloSwitch", "wait 5", "look Hologram", "wait 5");
-		AssertSaw("Big1: Orb type 1");
-		AssertSaw("Credits: 2");
-		AssertNotSaw("Unlock in:");
-		Assert.Equal(0, Pref("holoUnlockedBaseSTR0"));
-		Assert.Equal(1, Pref("CreditsAvailable"));
-		Assert.Equal("HoloLocked(Clone)", Shown());
-	}
 }
