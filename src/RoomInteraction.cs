@@ -253,18 +253,18 @@ public class RoomInteraction : PC_ActionOption {
 		lastCollider = null;
 		if(!selectionCompleted)
 		{
-			performingAction = false;
 			messageController.ClearBig();
 			CancelInvoke();
 
-			if(colSoundOnUnselect != null)
+			if(performingAction && colSoundOnUnselect != null)
 			{
 				SoundCenter.PlayShoot(colSoundOnUnselect);
 			}
-			if(colActionOnUnselect != null)
+			if(performingAction && colActionOnUnselect != null)
 			{
 				colActionOnUnselect.Execute();
 			}
+			performingAction = false;
 		}
 	}
 	

@@ -54,6 +54,14 @@ public class TrainingRoomTests
 	}
 
 	[Fact]
+	public void LookingAtTheEmptySkyRunsTheUnselectActionOnce()
+	{
+		Start("TrainingRoom", "MainRoominitialSpeech=1", "MainRoomSpeech0=1");
+		Do("look LibraryGate", "look away", "wait 3");
+		Assert.Equal(At("LibraryGateSignTo"), At("LibraryGateSign"));
+	}
+
+	[Fact]
 	public void ALockedOptionShowsItsMessageAndRunsNothing()
 	{
 		Start("TrainingRoom", "MainRoominitialSpeech=1");
