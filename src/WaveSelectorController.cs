@@ -42,6 +42,7 @@ public class WaveSelectorController : PC_ActionOption {
 
 		for(int i=0;i<ringsMovement.Length;i++)
 		{
+			ringsMovement[i].SetConfig(1.0f,false,Type_BezierConfig.endAnchor,Vector3.zero);
 			ringsMovement[i].SetDelay(secondsToWaitBeforeMovement[i]);
 			ringsMovement[i].Execute();
 		}

@@ -38,6 +38,14 @@ public class WaveSelectionTests
 		AssertSaw("Big1: Wave 3");
 	}
 
+	[Fact]
+	public void TheRingsRiseOnASecondVisit()
+	{
+		Start("TrainingRoom", Spoken1, Spoken2, Spoken3);
+		Do("look WavesGate", "wait 12", "look WaveBackGate", "wait 10", "look WavesGate", "wait 12");
+		Assert.Equal(new Vector3(30f, 3f, 35f), EngineHost.Find("WaveRing1").transform.position);
+	}
+
 	[Theory]
 	[InlineData(true, false, "BasicTraining")]
 	[InlineData(false, true, "TutorialBTBasicStereo")]
