@@ -1,6 +1,6 @@
 /*
- * Advances accumulatedTime from 0 to 1 over timeToFill seconds, clamps it at 1 and then disables
- * itself so that Update stops.
+ * Advances accumulatedTime from 0 to 1 over timeToFill seconds, clamps it at 1, fills the image
+ * to it and then disables itself so that Update stops.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -24,6 +24,7 @@ public class ImageFill : MonoBehaviour {
 		if (accumulatedTime > 1){
 			accumulatedTime = 1;
 		}
+		image.fillAmount = accumulatedTime;
 		
 		if (accumulatedTime == 1){
 			enabled = false;

@@ -53,6 +53,16 @@ public class StereoTests
 	}
 
 	[Fact]
+	public void TheLoadingBarFillsOverItsTime()
+	{
+		Start("Stereo");
+		Do("wait 1.5");
+		Assert.InRange(Find<Image>("LoadingBarImage").fillAmount, 0.45f, 0.55f);
+		Do("wait 1.5");
+		Assert.Equal(1f, Find<Image>("LoadingBarImage").fillAmount);
+	}
+
+	[Fact]
 	public void LookingAtACalibrationButtonMovesTheRightEyeOncePerLook()
 	{
 		Start("Stereo");
