@@ -37,6 +37,14 @@ public class HUDController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		updateHits();
+		for(int i = 0; i < hitsTransparency.Length; i++) {
+			Color c = hitsIndicators_left[i].color;
+			c.a = hitsTransparency[i];
+			hitsIndicators_left[i].color = c;
+			c = hitsIndicators_right[i].color;
+			c.a = hitsTransparency[i];
+			hitsIndicators_right[i].color = c;
+		}
 	}
 	
 	

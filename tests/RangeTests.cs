@@ -37,6 +37,18 @@ public class RangeTests
 	}
 
 	[Fact]
+	public void AHitOnTheLeftShowsTheLeftIndicatorsAndTheyFade()
+	{
+		Start("Range");
+		Do("enable Intruder", "wait 2");
+		Assert.InRange(Find<UnityEngine.UI.Image>("HitLeftEye_left").color.a, 0.5f, 1f);
+		Assert.InRange(Find<UnityEngine.UI.Image>("HitRightEye_left").color.a, 0.5f, 1f);
+		Assert.Equal(0f, Find<UnityEngine.UI.Image>("HitLeftEye_right").color.a);
+		Do("wait 1.5");
+		Assert.Equal(0f, Find<UnityEngine.UI.Image>("HitLeftEye_left").color.a);
+	}
+
+	[Fact]
 	public void EachTypeReloadsAtItsOwnRate()
 	{
 		Start("Range");

@@ -49,6 +49,9 @@ public static partial class Levels
 		hud.deltaForwardCollision = 0.5f;
 		hud.hitIndicatorDuration = 1f;
 		hud.hitsVisibilityCurve = new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(1f, 0f));
+		string[] directions = System.Enum.GetNames(typeof(Type_GUI_hit_effects));
+		hud.hitsIndicators_left = System.Array.ConvertAll(directions, d => Art.Image("HitLeftEye_" + d, canvas.transform));
+		hud.hitsIndicators_right = System.Array.ConvertAll(directions, d => Art.Image("HitRightEye_" + d, canvas.transform));
 		body.Add<HUDCollissionsDetector>().hud = hud;
 
 		GUI3DPositionMarker marker = canvas.Add<GUI3DPositionMarker>();
