@@ -53,6 +53,15 @@ public class StereoTests
 	}
 
 	[Fact]
+	public void TheFullScreenViewShowsOnlyTheFullCamera()
+	{
+		Start("FullScreen");
+		Do("frames 1");
+		Assert.True(EngineHost.Find("CameraFull").activeSelf);
+		Assert.False(EngineHost.Find("CameraL").activeSelf || EngineHost.Find("CameraR").activeSelf);
+	}
+
+	[Fact]
 	public void TheLoadingBarFillsOverItsTime()
 	{
 		Start("Stereo");
