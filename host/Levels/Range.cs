@@ -1,4 +1,4 @@
-// Level Range: a two-barrel turret on a yawing base (mouse), four bullet types chosen by on-screen buttons or Tab, targets and the HUD hit flags.
+// Level Range: a two-barrel turret on a yawing base (mouse), four bullet types chosen by on-screen buttons or Tab, targets and the HUD hit flags and indicators.
 using UnityEngine;
 
 public static partial class Levels
