@@ -27,12 +27,12 @@ public class PadCameraController : MonoBehaviour, I_VirtualPadListener
 	{
 		if (pos.y > 0) {
 			if (accumulatedRotationX + pos.y < xLimit) {
-				rotateX.Rotate (Vector3.right * -pos.y, Space.World);
+				rotateX.Rotate (Vector3.right * -pos.y);
 				accumulatedRotationX += pos.y;
 			}
 		} else {
 			if (accumulatedRotationX + pos.y > -xLimit) {
-				rotateX.Rotate (Vector3.right * -pos.y, Space.World);
+				rotateX.Rotate (Vector3.right * -pos.y);
 				accumulatedRotationX += pos.y;
 			}
 		}

@@ -21,6 +21,8 @@ public class ControlsTests
 		Assert.Equal(new Vector3(200, 300, 0), T("JoyDot").position);
 		Do("touch 0 end 200 600", "frames 1");
 		Assert.Equal(new Vector3(200, 200, 0), T("JoyDot").position);
+		Assert.InRange(T("Camera").eulerAngles.x, 350f, 359f);
+		Assert.Equal(0, T("Camera").right.y, 3);
 	}
 
 	[Fact]
