@@ -11,8 +11,8 @@ public class ARBattleTests
 		Start("ARBattle", "CreditsAvailable=1500");
 		Do("frames 1", "click ARBattleController ItemSelected 0", "click ARBattleController ItemSelected 1");
 		AssertSaw("CreditsToSpend: 500");
-		Do("click ARBattleController BuyItem", "click ARBattleController ItemSelected 1");
-		Do("click ARBattleController ItemSelected 2", "click ARBattleController BuyItem", "click ARBattleController ItemSelected 2");
+		Do("click BuyButton", "click ARBattleController ItemSelected 1");
+		Do("click ARBattleController ItemSelected 2", "click BuyButton", "click ARBattleController ItemSelected 2");
 		Assert.Equal(0, Pref("CreditsAvailable"));
 		string[] names = { "OrbeType1(Clone)", "OrbeType2(Clone)", "Diamond(Clone)" };
 		Vector3[] start = new Vector3[3];

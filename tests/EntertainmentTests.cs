@@ -15,7 +15,7 @@ public class EntertainmentTests
 		Assert.Equal(new Vector3(0f, 1f, 0f), robot.transform.position);
 		Do("mouse 640 360", "mousedown", "mouseup");
 		AssertSaw("ObjectName: Robot(Clone)");
-		Do("click ProgramController LockUnlockGO", "touch 0 begin 640 360", "touch 0 move 900 360", "touch 0 end 900 360");
+		Do("click LockButton", "touch 0 begin 640 360", "touch 0 move 900 360", "touch 0 end 900 360");
 		Assert.True(robot.transform.position.x > 1f);
 		Do("click ProgramController ShowPanelRemove", "click ProgramController RemoveObject");
 		Assert.True(robot == null);
@@ -54,8 +54,8 @@ public class EntertainmentTests
 	// Unlocks the character, puts two fingers down, moves them twice together and lifts them.
 	static void Gesture(string firstMove, string secondMove)
 	{
-		Do("click ProgramController LockUnlockGO", "touch 0 begin 400 360", "touch 1 begin 880 360",
-			"touch " + firstMove, "touch " + secondMove, "touch 0 end 0 0 1 end 0 0", "click ProgramController LockUnlockGO");
+		Do("click LockButton", "touch 0 begin 400 360", "touch 1 begin 880 360",
+			"touch " + firstMove, "touch " + secondMove, "touch 0 end 0 0 1 end 0 0", "click LockButton");
 	}
 
 	[Fact]
@@ -76,13 +76,13 @@ public class EntertainmentTests
 			"EntertainmentARBattleUnlock1=1", "EntertainmentARBattleUnlock2=1");
 		Do("frames 1", "level Entertainment", "frames 1", "click ProgramController ItemSelected 1");
 		Assert.True(Find<Button>("BuyButton").interactable);
-		Do("click ProgramController BuyItem");
+		Do("click BuyButton");
 		Assert.Equal(700, Pref("CreditsAvailable"));
 		Assert.Equal(1, Pref("EntertainmentGEOUnlock1"));
 		AssertSaw("Sound Buy");
 		Assert.False(EngineHost.Find("BuyPanel").activeSelf);
 		AssertNotSaw("Achievement unlocked: " + GPGManager.AchievementsDict[Type_Achievements.OnHolidays].id);
-		Do("click ProgramController ItemSelected 2", "click ProgramController BuyItem", "click ProgramController ItemSelected 2");
+		Do("click ProgramController ItemSelected 2", "click BuyButton", "click ProgramController ItemSelected 2");
 		Assert.Equal(100, Pref("CreditsAvailable"));
 		AssertSaw("Achievement unlocked: " + GPGManager.AchievementsDict[Type_Achievements.OnHolidays].id);
 		Assert.NotNull(EngineHost.Find("Astronaut(Clone)"));

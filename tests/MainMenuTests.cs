@@ -11,7 +11,7 @@ public class MainMenuTests
 		Start(() => Do("gyro on"), "MainMenu");
 		Do("wait 0.5");
 		AssertNotSaw("Level loaded: Prologue");
-		Do("click MainMenu ShowControlMode", "click MainMenu ShowControlMode", "click MainMenu ShowMenu", "click MainMenu ShowMenu", "click LoginButtons SetButtonsAsLoggedIn");
+		Do("click MainMenu ShowControlMode", "click MainMenu ShowControlMode", "click MainMenu ShowMenu", "click MainMenu ShowMenu", "click ButtonLogin");
 		Assert.Single(EngineHost.Lines, l => l.Contains("animates ShowControlMode"));
 		AssertSaw("MenuPanel animates HideMenu");
 		Assert.True(EngineHost.Find("ButtonLogout").activeSelf);

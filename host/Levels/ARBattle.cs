@@ -38,5 +38,6 @@ public static partial class Levels
 		ar.content_buttons_menu = toolbar.transform;
 		ar.charactersIcon = EntertainmentIcons(enemies);
 		ar.panel_buy_character = EntertainmentBuyPanel(canvas.transform, out ar.buyItemIcon, out ar.txtCreditsAvailable, out ar.txtCreditsToSpend, out ar.buyButton);
+		ar.buyButton.onClick.AddListener(ar.BuyItem);
 	}
 }

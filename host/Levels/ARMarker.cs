@@ -31,6 +31,7 @@ public static partial class Levels
 		ar.content_buttons_menu = toolbar.transform;
 		ar.charactersIcon = EntertainmentIcons(characters);
 		ar.panel_buy_character = EntertainmentBuyPanel(canvas.transform, out ar.buyItemIcon, out ar.txtCreditsAvailable, out ar.txtCreditsToSpend, out ar.buyButton);
+		ar.buyButton.onClick.AddListener(ar.BuyItem);
 
 		// A scene on a second marker that goes to an end point before the camera while its marker is lost.
 		GameObject sceneTarget = Art.Obj("SceneTarget", new Vector3(4f, 0f, 0f));

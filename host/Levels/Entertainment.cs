@@ -45,6 +45,8 @@ public static partial class Levels
 		program.content_buttons_menu = toolbar.transform;
 		program.charactersIcon = EntertainmentIcons(characters);
 		program.panel_buy_character = EntertainmentBuyPanel(canvas.transform, out program.buyItemIcon, out program.txtCreditsAvailable, out program.txtCreditsToSpend, out program.buyButton);
+		program.buyButton.onClick.AddListener(program.BuyItem);
+		lockButton.onClick.AddListener(program.LockUnlockGO);
 
 		// The device camera's picture behind everything, in the four ways the scripts give it.
 		GameObject backdrop = Art.Obj("Backdrop", new Vector3(0f, 0f, 20f));

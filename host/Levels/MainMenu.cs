@@ -1,5 +1,6 @@
 // Level MainMenu: the control-mode choice (pad or gyroscope), the menu panels, the login buttons and the Play Games services.
 using UnityEngine;
+using UnityEngine.UI;
 
 public static partial class Levels
 {
@@ -38,8 +39,12 @@ public static partial class Levels
 		toOptions.panelToHide = panelB;
 
 		SwitchButtons login = Art.UI("LoginButtons", canvas.transform).Add<SwitchButtons>();
-		login.buttonLogin = (RectTransform)Art.Button("ButtonLogin", login.transform).transform;
-		login.buttonLogout = (RectTransform)Art.Button("ButtonLogout", login.transform).transform;
+		Button buttonLogin = Art.Button("ButtonLogin", login.transform);
+		buttonLogin.onClick.AddListener(login.SetButtonsAsLoggedIn);
+		login.buttonLogin = (RectTransform)buttonLogin.transform;
+		Button buttonLogout = Art.Button("ButtonLogout", login.transform);
+		buttonLogout.onClick.AddListener(login.SetButtonsAsLoggedOut);
+		login.buttonLogout = (RectTransform)buttonLogout.transform;
 
 		GameObject unlock = Art.Obj("UnlockAll");
 		unlock.Add<UnlockAll>();
