@@ -51,13 +51,11 @@ public class AndroidDemosTests
 		Assert.Single(Directory.GetFiles(gallery, "*.png"));
 		AssertSaw("Toast: Image stored: " + gallery);
 
-		ImageHandler preview = Find<ImageHandler>("Preview");
-		Texture2D picture = new Texture2D(8, 8);
-		Assert.False(preview.image.gameObject.activeSelf);
-		preview.SetImage(picture);
-		Assert.True(preview.image.gameObject.activeSelf);
-		preview.Clear();
-		Assert.False(preview.image.gameObject.activeSelf);
+		Assert.False(EngineHost.Find("PreviewImage").activeSelf);
+		Do("click Preview SetImage Crosshair");
+		Assert.True(EngineHost.Find("PreviewImage").activeSelf);
+		Do("click Preview Clear");
+		Assert.False(EngineHost.Find("PreviewImage").activeSelf);
 
 		Do("key Escape");
 		Assert.Equal(2, EngineHost.Lines.FindAll(l => l == "Level loaded: _MainScene").Count);

@@ -31,7 +31,7 @@ public static partial class Levels
 		DemoText("Url", canvas.transform).SetText("http://example.com");
 
 		GameObject hud = Art.UI("HUD", canvas.transform);
-		Art.Image("Crosshair", hud.transform);
+		Art.Image("Crosshair", hud.transform).sprite = Art.Sprite("Crosshair");
 		Screenshot shot = Art.UI("ScreenshotButton", canvas.transform).Add<Screenshot>();
 		shot.hud = hud;
 		shot.soundToPlay = Art.Clip("Shutter", 0.5f);
