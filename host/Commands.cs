@@ -14,6 +14,7 @@ look OBJECT | look away          turn the camera (the gaze) to an object, or to 
 click OBJECT [METHOD [ARG]]      press a UI button (its onClick), or call a public method of the object's scripts
                                  (ARG: a number, text, x y z, or an object's name, for a texture the texture it shows)
 touch FINGER begin|move|end X Y [FINGER ...]  fingers on the screen, in one frame
+drag OBJECT X Y                  a finger drags a UI object by X, Y pixels
 mouse X Y | mousedown [B] | mouseup [B] | axis NAME VALUE | key KEYCODE
 gyro on|off [X Y Z]              the phone has a gyroscope or not, and its attitude as Euler angles
 marker OBJECT found|lost         the AR camera finds or loses the marker
@@ -99,6 +100,7 @@ OBJECT is an object's name; NAME#2, NAME#3... are the second, third... made of t
 				}
 				EngineHost.Step();
 				break;
+			case "drag": Obj(w[1]).transform.localPosition += new Vector3(F(w[2]), F(w[3]), 0f); EngineHost.Step(); break;
 			case "mouse": EngineHost.SetMouse(F(w[1]), F(w[2])); break;
 			case "mousedown": EngineHost.MouseButton(w.Length > 1 ? int.Parse(w[1]) : 0, true); EngineHost.Step(); break;
 			case "mouseup": EngineHost.MouseButton(w.Length > 1 ? int.Parse(w[1]) : 0, false); EngineHost.Step(); break;

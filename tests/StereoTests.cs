@@ -36,10 +36,9 @@ public class StereoTests
 		Assert.Equal(new Vector3(1260f, 700f, 10f), full.WorldToScreenPoint(EngineHost.Find("LogoTopRight").transform.position), new Near());
 		Assert.Equal(new Vector3(1280f, 720f, 10f), full.WorldToScreenPoint(Find<MeshFilter>("Backdrop").mesh.vertices[2]), new Near());
 
-		RectTransform big = (RectTransform)EngineHost.Find("BigImage").transform, marker = (RectTransform)EngineHost.Find("ZoomMarker").transform;
+		RectTransform marker = (RectTransform)EngineHost.Find("ZoomMarker").transform;
 		Assert.True(marker.sizeDelta == new Vector2(40f, 30f));
-		big.localPosition = new Vector3(800f, 350f, 0f);
-		Do("frames 1");
+		Do("drag BigImage 800 350", "frames 1");
 		Assert.Equal(new Vector3(-80f, -35f, 0f), marker.localPosition);
 		Do("click Zoom Reset", "frames 1");
 		Assert.Equal(Vector3.zero, marker.localPosition);
