@@ -22,7 +22,7 @@ public class DialogsScript : BaseBackScript
 	/// Items for the plain list dialog; the picked entry comes back in the message body.
 	/// </summary>
 	private string[] colors ={"Red", "Green", "Blue"};
-	private string[] letters ={"A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "Ñ", "O", "P", "Q", "R", "S", "T", "V", "W", "X", "Y", "Z"};
+	private string[] letters ={"A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "Ñ", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z"};
 	private string[] numbers ={"One", "Two", "Three", "Four"};
 	/// <summary>
 	/// One flag per entry of numbers, in the same order, giving the checked state when the

@@ -26,6 +26,8 @@ public class GPGManager : MonoBehaviour
 		}
 		GPGInstance = this;
 
+		LeaderboardsDict.Clear ();
+		AchievementsDict.Clear ();
 		LeaderboardsDict.Add (Type_LeaderBoards.Stage1, "CgkI_q-_p70KEAIQBg");
 		LeaderboardsDict.Add (Type_LeaderBoards.Stage1B, "CgkI_q-_p70KEAIQBw");
 		LeaderboardsDict.Add (Type_LeaderBoards.Stage2, "CgkI_q-_p70KEAIQCA");
@@ -144,7 +146,7 @@ public class GPGManager : MonoBehaviour
 		if (Social.localUser.authenticated) {
 			PlayGamesPlatform.Instance.ReportProgress (AchievementsDict [achievementToUnlock].id, progress, (bool success) => {
 				if (success) {
-					AchievementsUnlockedDict [AchievementsDict [achievementToUnlock].id] = true;
+					AchievementsUnlockedDict [AchievementsDict [achievementToUnlock].id] = progress >= 100;
 				}
 			});
 		}
@@ -155,7 +157,7 @@ public class GPGManager : MonoBehaviour
 		if (Social.localUser.authenticated) {
 			PlayGamesPlatform.Instance.IncrementAchievement (AchievementsDict [achievementToUnlock].id, step, (bool success) => {
 				if (success) {
-					AchievementsUnlockedDict [AchievementsDict [achievementToUnlock].id] = true;
+					UpdateAchievements ();
 				}
 			});
 		}
