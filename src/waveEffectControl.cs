@@ -103,12 +103,12 @@ public class waveEffectControl : MonoBehaviour , I_TriggerNotification {
 
 		if(exploding){
 			if(attackMacs){
-				if(col.gameObject.layer == enemiesLayer){ 
+				if(((1 << col.gameObject.layer) & enemiesLayer) != 0){ 
 					DamageNotifier damageNotifier = col.gameObject.GetComponent<DamageNotifier>();
 					damageNotifier.SetDamage(damage);
 				}
 			}else{
-				if(col.gameObject.layer == playerLayer){
+				if(((1 << col.gameObject.layer) & playerLayer) != 0){
 					gameController.Die();
 				}
 			}

@@ -221,8 +221,8 @@ public static partial class Levels
 		wave.tweenDelaySeconds = 0.5f;
 		wave.sphereSize = 40f;
 		wave.sphereFinalSize = finalSize;
-		wave.playerLayer = LayerMask.NameToLayer(StagePrefabs.PlayerLayer);
-		wave.enemiesLayer = LayerMask.NameToLayer(StagePrefabs.EnemyLayer);
+		wave.playerLayer = StagePrefabs.Mask(StagePrefabs.PlayerLayer);
+		wave.enemiesLayer = StagePrefabs.Mask(StagePrefabs.EnemyLayer);
 		wave.anim = go.Add<Animation>();
 		wave.anim.AddClip("Blast");
 		wave.animName = "Blast";
