@@ -35,6 +35,7 @@ public class TweenColor : MonoBehaviour
 	public void Execute (Color dest)
 	{
 		initialColor = mat.color;
+		finalColor = dest;
 		
 		accumulatedTime = 0;
 		timeMultiplier = 1f;
@@ -45,6 +46,7 @@ public class TweenColor : MonoBehaviour
 	public void Execute (Color dest, float secondsToComplete)
 	{
 		initialColor = mat.color;
+		finalColor = dest;
 
 		accumulatedTime = 0;
 		timeMultiplier = 1f / secondsToComplete;
