@@ -3,9 +3,14 @@ using UnityEngine;
 public class CheckOutOfBounds : MonoBehaviour
 {
 
-	public static LayerMask activeZoneLayer = LayerMask.NameToLayer ("ActionZone");
+	public static LayerMask activeZoneLayer;
 
 	private I_NotifyEvent listener;
+
+	void Awake ()
+	{
+		activeZoneLayer = LayerMask.NameToLayer ("ActionZone");
+	}
 
 	public void SetEventListener (I_NotifyEvent list)
 	{

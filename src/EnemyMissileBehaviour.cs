@@ -12,14 +12,20 @@ public class EnemyMissileBehaviour : MonoBehaviour {
 
 	public static float speed = 20.0f;
 
-	public static LayerMask activeZoneLayer = LayerMask.NameToLayer("ActionZone");
-	public static LayerMask playerLayer = LayerMask.NameToLayer("Player");
+	public static LayerMask activeZoneLayer;
+	public static LayerMask playerLayer;
 
 	public static int weaponIndex = 0;
 
 	public Transform target;
 
 	private static Quaternion partialRotation;
+
+	void Awake ()
+	{
+		activeZoneLayer = LayerMask.NameToLayer("ActionZone");
+		playerLayer = LayerMask.NameToLayer("Player");
+	}
 
 	// Use this for initialization
 	void Start ()

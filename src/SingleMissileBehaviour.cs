@@ -16,10 +16,16 @@ public class SingleMissileBehaviour : PCPlayerWeapon {
 	
 	public MultiMissileBehaviour multiMissileBehaviour;
 
-	public static LayerMask activeZoneLayer = LayerMask.NameToLayer("ActionZone");
-	public static LayerMask enemyLayer = LayerMask.NameToLayer("Enemy");
+	public static LayerMask activeZoneLayer;
+	public static LayerMask enemyLayer;
 
 	public static int weaponIndex = 3;
+
+	void Awake ()
+	{
+		activeZoneLayer = LayerMask.NameToLayer("ActionZone");
+		enemyLayer = LayerMask.NameToLayer("Enemy");
+	}
 
 	// Use this for initialization
 	void Start ()

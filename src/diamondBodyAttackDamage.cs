@@ -5,8 +5,12 @@ public class diamondBodyAttackDamage : MonoBehaviour
 
 	public static float damage = 2;
 
-	public static LayerMask playerLayer = LayerMask.NameToLayer ("Player");
+	public static LayerMask playerLayer;
 
+	void Awake ()
+	{
+		playerLayer = LayerMask.NameToLayer ("Player");
+	}
 
 
 	void OnTriggerEnter (Collider col)
