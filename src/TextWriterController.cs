@@ -55,6 +55,7 @@ public class TextWriterController : MonoBehaviour {
         foreach (Text t in textField)
             t.CrossFadeAlpha(1.0f, 0.01f, true);
 
+        CancelInvoke();
         textToWrite = msg;
         currentLetterIndex = 0;
         letCursorStay = cursorStay;
@@ -64,7 +65,8 @@ public class TextWriterController : MonoBehaviour {
 
     public void NextLetter()
     {
-        currentLetterIndex++;
+        if (currentLetterIndex < textToWrite.Length)
+            currentLetterIndex++;
 
         currentText = textToWrite.Substring(0, currentLetterIndex);
 		foreach (Text t in textField)

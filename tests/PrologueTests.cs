@@ -50,4 +50,14 @@ public class PrologueTests
 		Do("look Earth");
 		AssertSaw("Sound FlareBurst");
 	}
+
+	[Fact]
+	public void TheLastMessageSetWhileTheIntroIsTypedIsTypedAtItsOwnPace()
+	{
+		Start("Prologue");
+		Do("wait 1", "click Prologue FinalMessage", "wait 0.9");
+		AssertNotSaw("IntroText: 27 YEARS LATER");
+		Do("wait 0.5");
+		AssertSaw("IntroText: 27 YEARS LATER");
+	}
 }
