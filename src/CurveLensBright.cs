@@ -55,7 +55,7 @@ public class CurveLensBright : MonoBehaviour
 
     void Start()
     {
-        flare.brightness = curve.Evaluate(0) ;
+        flare.brightness = curve.Evaluate(0) * flareMultiplier;
     }
 
     //
@@ -66,6 +66,7 @@ public class CurveLensBright : MonoBehaviour
     /// <summary>
     public void Execute()
     {
+        accumulatedTime = 0;
         this.enabled = true;
     }
 
