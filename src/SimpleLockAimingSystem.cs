@@ -54,7 +54,7 @@ public class SimpleLockAimingSystem : PC_AimingSystem {
 			if (Physics.Raycast(cam.ScreenPointToRay(centerPos),out hit,maxLockDistance,targetMask))
 			{
 				lastTarget=hit.collider;
-				if (currentEnemiesLocked.Contains(lastTarget.gameObject)== false)
+				if (enemiesLocked.Contains(lastTarget.transform)== false)
 				{
 					// Locks within a single frame: the target is queued, handed over and the
 					// reload starts.
