@@ -22,7 +22,7 @@ public class DotProduct : MonoBehaviour
         if(accumulatedTime > 1){
             accumulatedTime = 1;
         }
-        a.eulerAngles = Vector3.Slerp(currentEuler,b.eulerAngles,accumulatedTime);
+        a.rotation = Quaternion.Slerp(Quaternion.Euler(currentEuler),b.rotation,accumulatedTime);
         if(accumulatedTime == 1){
             print("Stop");
             enabled = false;
