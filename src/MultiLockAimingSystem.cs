@@ -71,7 +71,7 @@ public class MultiLockAimingSystem : PC_AimingSystem {
 			if (currentEnemiesLocked.Contains(lastTarget.gameObject)== false)
 			{
 				lastTargetPosition=hit.collider.transform;
-				secondsLockedOn +=Time.deltaTime;
+				secondsLockedOn +=Time.deltaTime/secondsToCompleteLockOn;
 				
 				lockOnScreenPos =  cam.WorldToScreenPoint(lastTargetPosition.position);
 				// The y value is flipped because screen points start at the bottom while GUI rects

@@ -73,6 +73,7 @@ public static partial class Levels
 		multi.targetMask = enemies;
 		multi.maxLockDistance = 100;
 		multi.lockedOnMarkerPrefab = Art.Prefab(Art.Obj("LockMarker"));
+		multi.secondsToCompleteLockOn = 1;
 		multi.secondsToShoot = 3;
 		multi.lockonImages = new[] { lockFill };
 		multi.notifyMe = listener;
