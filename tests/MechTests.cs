@@ -1,5 +1,6 @@
 // Job 15: the mech cockpit (guns and their aiming systems, the turn, the views, the satellite shooter).
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using static Game;
 
@@ -19,7 +20,13 @@ public class MechTests
 		Do("click Mech SetNewDirection 0 90 0", "wait 2");
 		Assert.Equal(90, T("Mech").eulerAngles.y, 1);
 
-		Do("look Enemy2", "wait 2");
+		Do("look Enemy2");
+		for (int i = 0; i < 40; i++)
+		{
+			Do("wait 0.05");
+			float y = T("Torso").eulerAngles.y;
+			Assert.True(y < 90.5f || y > 350, "the torso turns the long way round: " + y);
+		}
 		AssertSaw("Resume");
 		Assert.Equal(T("Camera").eulerAngles.y, T("Torso").eulerAngles.y, 1);
 
@@ -39,6 +46,15 @@ public class MechTests
 		Assert.Null(EngineHost.Find("Seeker(Clone)"));
 		Do("look Enemy1", "click LockGun Shoot", "wait 1.5");
 		Assert.True(Vector3.Distance(T("Seeker(Clone)").position, T("Enemy1").position) < 2);
+	}
+
+	[Fact]
+	public void TheSingleLockLocksAnEnemyOnceWhileTheCrosshairStaysOnIt()
+	{
+		Start("Mech");
+		Do("enable LockGun", "look Enemy1", "wait 2.5");
+		Assert.Equal(Color.white, Find<RawImage>("Crosshair").color);
+		Assert.Single(Find<SimpleLockAimingSystem>("LockGun").enemiesLocked);
 	}
 
 	[Fact]
