@@ -131,6 +131,7 @@ public static partial class Levels
 		aim.lockedOnMarkerPrefab = Art.Prefab(Art.Obj("LockMarker"));
 		aim.lockonImages = new[] { lockOnFill };
 		aim.secondsToShoot = 3f;
+		aim.secondsToCompleteLockOn = 1f;
 		return aim;
 	}
 
