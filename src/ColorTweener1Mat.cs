@@ -29,7 +29,6 @@ public class ColorTweener1Mat : MonoBehaviour
                     auxCol.b);
             }
         }
-        enabled = false;
     }
 
     public void SetMaterials(Material myMat)

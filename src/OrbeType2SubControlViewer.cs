@@ -39,6 +39,7 @@ public class OrbeType2SubControlViewer : MonoBehaviour {
 	private static int enemyIndex = 1;
 
 	void Start () {
+		InitMovementCounter();
 		Invoke("GameStarted" , GameController.secondsToStartGame);
 		
 	}
@@ -102,6 +103,7 @@ public class OrbeType2SubControlViewer : MonoBehaviour {
 
 		if (currentMovements == movementsToShoot){
 			
+			InitMovementCounter();
 			destiny = Vector3.zero;
 			
 			Invoke("Shoot" , rotateOrbe.Set(Quaternion.LookRotation(destiny - transform.position)));

@@ -30,4 +30,15 @@ public class HolographTests
 		Do("look HoloNext", "wait 2");
 		Assert.Equal("HoloOrbType1(Clone)", Shown());
 	}
+
+	[Fact]
+	public void TheOrbType2HologramShootsAfterItsMovesAndTurnsColourAtOnce()
+	{
+		Start("MainMenu", "PrologueCompleted=1", Spoken1, Spoken2, Spoken3, "holoUnlockedBaseSTR0=1", "holoUnlockedBaseSTR1=1");
+		Do("frames 1", "look LibraryGate", "wait 10", "look HoloSwitch", "wait 5", "look HoloNext", "wait 2");
+		for (int i = 0; i < 60 && !Saw("Sound OrbAlert2"); i++)
+			Do("click HoloOrbType2(Clone) SearchNewDestiny", "wait 1.5");
+		AssertSaw("Sound OrbAlert2");
+		Assert.True(Find<Renderer>("HoloOrbType2(Clone)").material.color.b < 0.5f);
+	}
 }
