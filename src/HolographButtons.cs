@@ -14,6 +14,12 @@ public class HolographButtons : PC_Action {
 	{
 		switch(typeButton)
 		{
+		case Type_HoloButtonAction.on:
+			holoController.EnableHologram();
+			break;
+		case Type_HoloButtonAction.off:
+			holoController.Reset();
+			break;
 		case Type_HoloButtonAction.next:
 			holoController.Next();
 			break;

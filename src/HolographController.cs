@@ -42,6 +42,7 @@ public class HolographController : PC_ActionOption {
 	public override void Reset()
 	{
 		canChange = true;
+		working = false;
 		currentIndex = 0;
 		if(hologramCreated)
 		{
@@ -170,6 +171,7 @@ public class HolographController : PC_ActionOption {
 				hologramCreated.GetComponent<HologramActionOnCompletion>().SetHologramController(this);
 				hologramAnimator.Appear();
 			}
+			hologramCreated.transform.eulerAngles = lastAngle;
 
 		}
 
