@@ -40,6 +40,8 @@ public class TweenerPositionBezier : PC_Action
             originV3 = origin.position;
             destinyV3 = destiny.position;
         }
+        if (typeBezier == Type_BezierConfig.asInParameterAnchor)
+            anchorV3 = anchorPosition;
     }
     public void SetConfig(float seconds, bool swapOD, Vector3 or, Vector3 dest, Vector3 anch)
     {
