@@ -38,6 +38,8 @@ public class ARITutorialBombScript : MonoBehaviour, I_TriggerNotification {
 	
 	private void DecodeBomb()
 	{
+		NotifyTriggerExit();//the speech is over: no skip until A.R.I speaks again
+		canSkip = false;
 		SoundCenter.StopVoiceIcon();
 		bombControl.SetConfig(1f, -1f, 10, null);
 		Invoke("CheckBombDecoded", 3f);
@@ -60,6 +62,7 @@ public class ARITutorialBombScript : MonoBehaviour, I_TriggerNotification {
 	private void TrainingBombCompleted()
 	{
 		status = Type_TutorialBombStatus.congratulationMessage;
+		canSkip = true;
 		SoundCenter.PlayVoice(congratulationMessage);
 		Invoke("LoadLevel", secondsToAction + congratulationMessage.length);//wait the explanation end and a little more to finish
 	}

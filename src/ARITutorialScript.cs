@@ -82,6 +82,8 @@ public class ARITutorialScript : MonoBehaviour,I_TriggerNotification,I_AimMarked
 
 	void TargetsEvent()
 	{
+		NotifyTriggerExit();//the first speech is over: no skip until A.R.I speaks again
+		canSkip = false;
 		SoundCenter.StopVoiceIcon();
 		foreach(GameObject go in targets)
 		{
@@ -135,6 +137,7 @@ public class ARITutorialScript : MonoBehaviour,I_TriggerNotification,I_AimMarked
 	void TargetsEventCompleted()
 	{
 		status = Type_TutorialStatus.speechAfterTargets;
+		canSkip = true;
 		SoundCenter.PlayVoice(speechAfterTargets);
 		
 		Invoke ("MACAppears",secondsToAction+speechAfterTargets.length);

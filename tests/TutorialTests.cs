@@ -86,4 +86,18 @@ public class TutorialTests
 		Assert.Equal(1, Pref("TutorialPlayedTutorialBTBomb"));
 		AssertSaw("Level loaded: BasicTraining");
 	}
+
+	[Fact]
+	public void LookingAtAriAfterASpeechHasEndedSkipsNothing()
+	{
+		Start("TutorialBTBasic");
+		Do("wait 10.5", "look Target1", "wait 1.6", "look ARI", "wait 3.5");
+		AssertNotSaw("Skipping in");
+		Assert.Single(EngineHost.Lines.FindAll(l => l.Contains("Sound TargetsAppearing")));
+
+		Start("TutorialBTBomb");
+		Do("look Bomb", "wait 14", "look ARI", "wait 3.5", "look away", "wait 1.5");
+		AssertNotSaw("Skipping in");
+		AssertSaw("Sound CongratulationMessage");
+	}
 }
