@@ -63,7 +63,7 @@ public class StepByStepAudioInteraction : PC_Action, I_TriggerNotification
 			{
 				firstTime = false;
 				isSpeaking = true;
-				int rnd = Mathf.FloorToInt(Random.value * (welcomeMessages.Length + 1));
+				int rnd = Mathf.FloorToInt(Random.value * welcomeMessages.Length);
 				rnd = Mathf.Min(welcomeMessages.Length - 1, rnd);
 				SoundCenter.PlayVoice(welcomeMessages[rnd]);
 				Invoke("UnlockAudioPlay", welcomeMessages[rnd].length + 1f);
@@ -318,7 +318,7 @@ public class StepByStepAudioInteraction : PC_Action, I_TriggerNotification
 
 	private void WarningMessages()
 	{
-		int rnd = Mathf.FloorToInt(Random.value * (warningMessages.Length + 1));
+		int rnd = Mathf.FloorToInt(Random.value * warningMessages.Length);
 		rnd = Mathf.Min(warningMessages.Length - 1, rnd);
 		SoundCenter.PlayVoice(warningMessages[rnd]);
 		Invoke("WarningMessages", minRndSecondsBetweenWarnings.x + Random.value * minRndSecondsBetweenWarnings.y);
