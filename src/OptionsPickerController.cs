@@ -54,7 +54,7 @@ public class OptionsPickerController : MonoBehaviour {
 				}
 			}
 		}
-		else
+		else if (notifyMe != null)
 		{
 			notifyMe.NotifyTriggerExit();
 		}
