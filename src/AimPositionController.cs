@@ -36,8 +36,8 @@ public class AimPositionController : MonoBehaviour
 	{		
 		Vector3 rp = transform.position;
 		
-		rp.x = -diffControllerY.diff.y * correctionFactorZ;
-		rp.z = diffControllerX.diff.x * correctionFactorX;
+		rp.x = -diffControllerY.diff.y * correctionFactorX;
+		rp.z = diffControllerX.diff.x * correctionFactorZ;
 		
 		rp.x = limitX.Clamp(rp.x);
 		rp.z = limitZ.Clamp (rp.z);

@@ -47,6 +47,6 @@ public static partial class Levels
 		aim.diffControllerX = diffX;
 		aim.diffControllerY = diffY;
 		aim.leftLimit = Art.Obj("LeftLimit", new Vector3(-10, 0, -10)).transform;
-		aim.rightLimit = Art.Obj("RightLimit", new Vector3(10, 0, 10)).transform;
+		aim.rightLimit = Art.Obj("RightLimit", new Vector3(10, 0, 20)).transform;
 	}
 }
