@@ -116,10 +116,11 @@ public class VirtualPadController : MonoBehaviour
 					lastFingerIndex = ft.fingerId;
 					movement = true;
 					break;
-				} else {
-					lastFingerIndex = -1;
-					joyDot.transform.localPosition = Vector2.zero;
 				}
+			}
+			if (!movement) {
+				lastFingerIndex = -1;
+				joyDot.transform.localPosition = Vector2.zero;
 			}
 
 		} else {

@@ -26,6 +26,16 @@ public class ControlsTests
 	}
 
 	[Fact]
+	public void ThePadFingerKeepsTurningTheViewPastThePadWhileAnotherFingerIsDown()
+	{
+		Start("MainMenu");
+		Do("frames 1", "level Controls", "touch 1 begin 900 600", "touch 0 begin 250 200", "touch 0 move 200 600");
+		Assert.Equal(new Vector3(200, 300, 0), T("JoyDot").position);
+		Do("wait 1");
+		Assert.InRange(T("Camera").eulerAngles.x, 280f, 330f);
+	}
+
+	[Fact]
 	public void ThePitchStopsAtItsLimit()
 	{
 		Start("MainMenu");
