@@ -110,18 +110,14 @@ public class DroneController : MonoBehaviour, I_EventListener
         float distance = Vector3.Distance(destiny, target.transform.position);
         if (distance < distanceRange.x)
         {
-            destiny = (destiny - target.transform.position).normalized * distanceRange.x;
-
-            distance = Vector3.Distance(origin, destiny);
+            destiny = target.transform.position + (destiny - target.transform.position).normalized * distanceRange.x;
         }
-
-
-        if (distance > distanceRange.y)
+        else if (distance > distanceRange.y)
         {
-            destiny = (destiny - target.transform.position).normalized * distanceRange.y;
-
-            distance = Vector3.Distance(origin, destiny);
+            destiny = target.transform.position + (destiny - target.transform.position).normalized * distanceRange.y;
         }
+
+        distance = Vector3.Distance(origin, destiny);
 
         moveScript.SetDestinyAutoAnchor(destiny, heightMultiplier, desvMultiplier, secondsPerUnit * distance);
         moveScript.enabled = true;

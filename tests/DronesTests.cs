@@ -43,6 +43,24 @@ public class DronesTests
 	}
 
 	[Fact]
+	public void ADroneFliesAtItsSpeedToPointsWithinRangeOfItsTarget()
+	{
+		Start("Drones");
+		Do("frames 2");
+		Transform drone = EngineHost.Find("Drone(Clone)").transform;
+		Vector3 start = drone.position;
+		float seconds = 0f;
+		for (; seconds < 10f && drone.GetComponent<MoveToDestiny_Curve>().enabled; seconds += Time.deltaTime) Do("frames 1");
+		Assert.Equal(drone.GetComponent<DroneController>().secondsPerUnit * Vector3.Distance(start, drone.position), seconds, 0.1f);
+
+		Transform player = EngineHost.Find("Player").transform;
+		player.position = new Vector3(0f, 0f, 100f);
+		Do("wait 30");
+		foreach (DroneController d in EngineHost.Find("DroneSpawner").GetComponentsInChildren<DroneController>())
+			Assert.True(Vector3.Distance(d.transform.position, player.position) < 30f);
+	}
+
+	[Fact]
 	public void TheCreatorsStopAtTheirMaxAndTheCounterHolds()
 	{
 		Start("Drones");
