@@ -20,7 +20,7 @@ public class LateralMovementBehaviour : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		positionGizmo.transform.position = Vector3.Lerp( posA, posB, Mathf.PingPong( Time.time , 1 ) );
+		positionGizmo.transform.position = Vector3.Lerp( posA, posB, Mathf.PingPong( Time.time * timeMultiplier , 1 ) );
 		
 		
 	}
