@@ -119,7 +119,9 @@ public class TouchControl : MonoBehaviour
 
         death_Distance_Y = UnityEngine.Screen.height * sensitivity_Distance_Y;
 
-        death_Angle = 4.5f;
+        if (death_Angle <= 0) {
+            death_Angle = 4.5f;
+        }
 
         gesture_Recognizers = Type_GestureRecognizers.idle;
         move_World_Plane = Type_MoveInWorldPlane.m_World;
@@ -192,7 +194,7 @@ public class TouchControl : MonoBehaviour
                     // first finger is moving
                     if (UnityEngine.Input.GetTouch(1).phase == UnityEngine.TouchPhase.Moved) {
                         // second finger is moving
-                        gesture_Recognizers = Type_GestureRecognizers.idle;
+                        gesture_Recognizers = Type_GestureRecognizers.move2D;
 
                         // Check the gesture performed
                         CheckGesture();

@@ -49,13 +49,17 @@ public class EntertainmentTests
 		Do("click ProgramController Reset");
 		Assert.Equal(Vector3.zero, robot.position);
 		Assert.Equal(Vector3.one, body.localScale);
+		// A first move that turns and spreads the fingers at once, then a pinch: the pinch still scales.
+		Gesture("0 move 380 300 1 move 900 420", "0 move 328 288 1 move 952 432", "0 move 276 276 1 move 1004 444");
+		Assert.Equal(1.36f, body.localScale.x, 0.01f);
 	}
 
-	// Unlocks the character, puts two fingers down, moves them twice together and lifts them.
-	static void Gesture(string firstMove, string secondMove)
+	// Unlocks the character, puts two fingers down, moves them together (a frame each move) and lifts them.
+	static void Gesture(params string[] moves)
 	{
-		Do("click LockButton", "touch 0 begin 400 360", "touch 1 begin 880 360",
-			"touch " + firstMove, "touch " + secondMove, "touch 0 end 0 0 1 end 0 0", "click LockButton");
+		Do("click LockButton", "touch 0 begin 400 360", "touch 1 begin 880 360");
+		foreach (string move in moves) Do("touch " + move);
+		Do("touch 0 end 0 0 1 end 0 0", "click LockButton");
 	}
 
 	[Fact]
