@@ -14,4 +14,9 @@ public class WebcamControl : MonoBehaviour
 		webcamTexture.Play();
 	}
 
+	void OnDestroy ()
+	{
+		webcamTexture.Stop();
+	}
+
 }

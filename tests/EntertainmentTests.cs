@@ -106,6 +106,7 @@ public class EntertainmentTests
 		Assert.Same(shown[0], shown[1]);
 		Do("click CameraScreen SetWCTexture Backdrop", "level ARMarker");
 		Assert.False(shown[0].isPlaying);
+		Assert.False(shown[2].isPlaying);
 		Assert.False(shown[3].isPlaying);
 	}
 }
