@@ -60,10 +60,12 @@ static partial class TrainingRoomScene
 		return holograph;
 	}
 
-	/// <summary>The hologram prefabs HolographController loads from Resources: three enemies, and the locked one sold for credits.</summary>
+	/// <summary>The hologram prefabs HolographController loads from Resources: three enemies (the Type 2 orb's shot homes as a stage's does), and the locked one sold for credits.</summary>
 	static void Holograms()
 	{
 		GameObject shot = Art.Prefab(Art.Obj("HoloOrbShot"));
+		shot.Add<EnemyMissileBehaviour>();
+		Art.Obj("WeaponsStaticDataLoader").Add<WeaponsStaticDataLoader>().enemyWeaponSound = new[] { Art.Clip("HoloOrbShot") };
 
 		GameObject orb1 = Art.Obj("HoloOrbType1");
 		OrbeType1SubControlViewer viewer1 = orb1.Add<OrbeType1SubControlViewer>();
