@@ -15,6 +15,7 @@ public class LookToTransformDiamond : MonoBehaviour
 	public void Set (Transform tf)
 	{
 		lookToVector = tf.position - transform.position;
+		accumulatedTime = 0;
 		
 		enabled = true;
 	}

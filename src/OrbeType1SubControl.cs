@@ -106,7 +106,7 @@ public class OrbeType1SubControl : PC_Enemy, I_NotifyEvent
         {
             movementController.Set(
                 OrbeStaticData.GetNewDestinySphereRotating(transform.position, newDestinyMaxRotation).normalized
-                * (maxMovementRange - minMovementRange + minMovementRange));
+                * (Random.value * (maxMovementRange - minMovementRange) + minMovementRange));
         }
     }
 
@@ -183,6 +183,7 @@ public class OrbeType1SubControl : PC_Enemy, I_NotifyEvent
         status = Type_StatusScore.idle;
         rend.material =
             OrbeStaticData.GetMaterialPerLevel(0);
+        RecalculateShootingPoint();
         Invoke("ShootToPlayers",
             minSecondsToShootPlayer + (Random.value * rndSecondsToShootPlayer));
     }

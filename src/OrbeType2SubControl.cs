@@ -114,6 +114,7 @@ public class OrbeType2SubControl : PC_Enemy , I_NotifyEvent{
 		colTween.ToColor(0 , secondsToMove);
 
 		shooting = false;
+		Invoke("ReadyToShoot" , minSecondsToShootPlayer + (float)rndSecondsToShootPlayer*Random.value);
 
 	}
 
@@ -129,7 +130,7 @@ public class OrbeType2SubControl : PC_Enemy , I_NotifyEvent{
 			destiny = OrbeStaticData.RandomRangeShereYPositive(minMovementRange , maxMovementRange);
 
 		}else {
-			destiny = OrbeStaticData.GetNewDestinySphereRotating(transform.position , newDestinyMaxRotation).normalized * (maxMovementRange - minMovementRange + minMovementRange);
+			destiny = OrbeStaticData.GetNewDestinySphereRotating(transform.position , newDestinyMaxRotation).normalized * (Random.value * (maxMovementRange - minMovementRange) + minMovementRange);
 
 		}
 

@@ -1,4 +1,5 @@
 // Job 7: the training stage.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Game;
@@ -78,9 +79,9 @@ public class TrainingStageTests
 	public void AMultiMissileSalvoCountsAMultiHitAndTheChallengeNeedsThem()
 	{
 		Stage(10);
-		MissileBehaviour.maxNoise = 0; // the salvo flies straight at the third orb, which is ahead
+		MissileBehaviour.maxNoise = 0; // the salvo flies straight at the sixth orb, which is near
 		Do("wait 6");
-		for (int i = 0; i < 32; i++) Do("look OrbeType2(Clone)#3");
+		for (int i = 0; i < 32; i++) Do("look OrbeType2(Clone)#6");
 		Do("wait 8");
 		Assert.Equal(1, GameController.multiHits);
 
@@ -133,6 +134,19 @@ public class TrainingStageTests
 		Do("click Shield SetDamage 1", "wait 3");
 		AssertSaw("Sound PlayerExplosion");
 		AssertSaw("DefeatReason: MISSION FAILED");
+	}
+
+	[Fact]
+	public void AType2OrbShootsAgainAfterItsShot()
+	{
+		Stage(4);
+		OrbeType2SubControl.minSecondsToShootPlayer = 1;
+		OrbeType2SubControl.rndSecondsToShootPlayer = 0;
+		Find<ShieldControl>("Shield").godMode = true;
+		int orbs = 0;
+		while (EngineHost.Find("OrbeType2(Clone)#" + (orbs + 1)) != null) orbs++;
+		Do("look away", "wait 60");
+		Assert.True(EngineHost.Lines.Count(l => l.Contains("Sound Orb2Alert")) > orbs, orbs + " orbs");
 	}
 
 	[Fact]
