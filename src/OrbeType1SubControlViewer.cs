@@ -149,6 +149,7 @@ public class OrbeType1SubControlViewer : MonoBehaviour
     {
         rend.material =
             OrbeStaticData.GetMaterialPerLevel(0);
+        RecalculateShootingPoint();
         Invoke("ShootToPlayers",
             minSecondsToShootPlayer + (Random.value * rndSecondsToShootPlayer));
     }

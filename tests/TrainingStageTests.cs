@@ -150,6 +150,16 @@ public class TrainingStageTests
 	}
 
 	[Fact]
+	public void ADiamondAimedASecondTimeTurnsSmoothly()
+	{
+		Stage(8);
+		Do("click Diamond(Clone) Set Player", "wait 3", "click Diamond(Clone) Set OrbSpawn");
+		Transform diamond = EngineHost.Find("Diamond(Clone)").transform;
+		Quaternion target = Quaternion.LookRotation(EngineHost.Find("OrbSpawn").transform.position - diamond.position);
+		Assert.True(Mathf.Abs(Quaternion.Dot(target, diamond.rotation)) < 0.999f);
+	}
+
+	[Fact]
 	public void TimeOverEndsTheStageInDefeatByTime()
 	{
 		Stage(0);
