@@ -30,7 +30,7 @@ public class CamerasSwitch : MonoBehaviour {
 	
 	
 	void Start () {
-		timeFactor = 1f/(float)transitionTime;
+		timeFactor = 1f/transitionTime;
 		
 		changeToCockpit();
 		enabled = false;

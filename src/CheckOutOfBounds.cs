@@ -19,7 +19,7 @@ public class CheckOutOfBounds : MonoBehaviour
 
 	public void OnTriggerExit (Collider col)
 	{
-		if (col.gameObject.layer == (int)activeZoneLayer) {
+		if (col.gameObject.layer == activeZoneLayer) {
 			listener.OutOfBounds ();
 		}
 	}

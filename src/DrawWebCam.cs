@@ -14,7 +14,7 @@ public class DrawWebCam : MonoBehaviour
 
 	public void SetWCTexture(WebCamTexture wcT)
 		{
-			tex = (Texture)wcT;
+			tex = wcT;
 		
 		enabled = true;
 	}

@@ -15,7 +15,7 @@ public class ImageFill : MonoBehaviour {
 	private float timeFactor;
 	// Use this for initialization
 	void Start () {
-		timeFactor = 1f/(float)timeToFill;
+		timeFactor = 1f/timeToFill;
 	}
 	
 	// Update is called once per frame

@@ -184,9 +184,7 @@ public class MultiLockAimingSystem : PC_AimingSystem {
 	{
 		// enemiesLocked is only added to here, so readiness depends on what callers do with the
 		// list.
-		bool ready = enemiesLocked.Count >0;
-
-		return ready;
+		return enemiesLocked.Count >0;
 	}
 	
 }

@@ -68,7 +68,7 @@ public class OrbeType2SubControl : PC_Enemy , I_NotifyEvent{
 
 	public void GameStarted(){
 
-		Invoke("ReadyToShoot" , minSecondsToShootPlayer + (float)rndSecondsToShootPlayer*Random.value);
+		Invoke("ReadyToShoot" , minSecondsToShootPlayer + rndSecondsToShootPlayer*Random.value);
 
 	}
 
@@ -114,7 +114,7 @@ public class OrbeType2SubControl : PC_Enemy , I_NotifyEvent{
 		colTween.ToColor(0 , secondsToMove);
 
 		shooting = false;
-		Invoke("ReadyToShoot" , minSecondsToShootPlayer + (float)rndSecondsToShootPlayer*Random.value);
+		Invoke("ReadyToShoot" , minSecondsToShootPlayer + rndSecondsToShootPlayer*Random.value);
 
 	}
 
@@ -172,7 +172,7 @@ public class OrbeType2SubControl : PC_Enemy , I_NotifyEvent{
 		}else {
 
 			if (!IsInvoking("ReadyToShoot")){
-				Invoke("ReadyToShoot" , minSecondsToShootPlayer + (float)rndSecondsToShootPlayer*Random.value);
+				Invoke("ReadyToShoot" , minSecondsToShootPlayer + rndSecondsToShootPlayer*Random.value);
 			}
 
 		}

@@ -111,9 +111,7 @@ public class SimpleLockAimingSystem : PC_AimingSystem {
 	}
 	public override bool ReadyToShoot()
 	{
-		bool ready = enemiesLocked.Count >0;
-		
-		return ready;
+		return enemiesLocked.Count >0;
 	}
 	
 }

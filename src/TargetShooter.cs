@@ -41,7 +41,7 @@ public class TargetShooter : MonoBehaviour {
                 break;
         }
         
-        if(Physics.Raycast(shootingPoint.position,direction,out hit,Mathf.Infinity,(int)attackLayer)){
+        if(Physics.Raycast(shootingPoint.position,direction,out hit,Mathf.Infinity,attackLayer)){
            if(!inSight){
                 inSight = true;
                 Invoke("Shoot",Random.Range(shootingDelayRange.min,shootingDelayRange.max));

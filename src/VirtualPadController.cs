@@ -63,10 +63,10 @@ public class VirtualPadController : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		maxRightPosition = (Vector2)maxRightAnchor.position;
-		centerPosition = (Vector2)centerAnchor.position;
-		rightPosition = (Vector2)rightAnchor.position;
-		upPosition = (Vector2)upAnchor.position;
+		maxRightPosition = maxRightAnchor.position;
+		centerPosition = centerAnchor.position;
+		rightPosition = rightAnchor.position;
+		upPosition = upAnchor.position;
 		MaxDistanceToMovePad = new Vector2 (rightPosition.x - centerPosition.x, upPosition.y - centerPosition.y);
 		
 		allowedDistance = Vector2.Distance (rightPosition, centerPosition);
@@ -88,13 +88,13 @@ public class VirtualPadController : MonoBehaviour
 					
 					// ================================= MOVEMENT CONTROL ==========================
 					
-					finalMovement = Vector2.Min ((Vector2)destiny, Vector2.one);
+					finalMovement = Vector2.Min (destiny, Vector2.one);
 					finalMovement = Vector2.Max (finalMovement, -Vector2.one);
 					if (distance < allowedDistance) {
-						joyDot.transform.position = (Vector3)ft.position;	
+						joyDot.transform.position = ft.position;	
 					}
 					else {
-						joyDot.transform.position = (Vector3)(centerPosition + new Vector2 (finalMovement.x * MaxDistanceToMovePad.x, finalMovement.y * MaxDistanceToMovePad.y).normalized * allowedDistance);
+						joyDot.transform.position = centerPosition + new Vector2 (finalMovement.x * MaxDistanceToMovePad.x, finalMovement.y * MaxDistanceToMovePad.y).normalized * allowedDistance;
 
 					}
 

@@ -16,7 +16,7 @@ public class diamondBodyAttackDamage : MonoBehaviour
 	void OnTriggerEnter (Collider col)
 	{
 
-		if (col.gameObject.layer == (int)playerLayer) {
+		if (col.gameObject.layer == playerLayer) {
 			col.gameObject.GetComponent<DamageNotifier> ().SetDamage (damage);
 		}
 

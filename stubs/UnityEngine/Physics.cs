@@ -156,7 +156,7 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			List<Collider> live = LiveColliders();
-			HashSet<Collider> liveSet = new HashSet<Collider>(live, ReferenceEqualityComparer.Instance as IEqualityComparer<Collider>);
+			HashSet<Collider> liveSet = new HashSet<Collider>(live, ReferenceEqualityComparer.Instance);
 			List<KeyValuePair<Collider, Collider>> now = new List<KeyValuePair<Collider, Collider>>();
 			for (int i = 0; i < live.Count; i++)
 			{
