@@ -55,7 +55,7 @@ public class LifeControl : MonoBehaviour, I_Damage
 
 				case Type_StatusScore.coolingDown:
 			
-				if(characterTypeIndex == 2){
+				if(characterTypeIndex == (int)Type_Enemy.diamond){
 				
 					GPGManager.UnlockAchievement( Type_Achievements.Freeze );
 					

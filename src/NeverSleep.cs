@@ -4,7 +4,7 @@ public class NeverSleep : MonoBehaviour {
 
 	void Start () {
 	
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Destroy (this);
 		
 	}

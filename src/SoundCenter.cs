@@ -15,7 +15,7 @@ public class SoundCenter : MonoBehaviour
 	{
 		if(aSourceBGMusic.clip != null)
 		{
-			float segmentTime = aSourceBGMusic.clip.length / 6.0f;
+			float segmentTime = aSourceBGMusic.clip.length / bgSoundSegmentNumber;
 			bgSoundSegmentTimes = new float[]{
 				segmentTime,
 				segmentTime*2.0f,

@@ -268,8 +268,8 @@ public class TouchControl : MonoBehaviour
         // gesture angle between the two touches
         touch0_New_Angle = UnityEngine.Mathf.Atan2(touch0_relative_New_Position.y, touch0_relative_New_Position.x) - UnityEngine.Mathf.Atan2(touch0_relative_Position_Initial.y, touch0_relative_Position_Initial.x);
         touch1_New_Angle = UnityEngine.Mathf.Atan2(touch1_relative_New_Position.y, touch1_relative_New_Position.x) - UnityEngine.Mathf.Atan2(touch1_relative_Position_Initial.y, touch1_relative_Position_Initial.x);
-        touch0_New_Angle *= 57.29578f;
-        touch1_New_Angle *= 57.29578f;
+        touch0_New_Angle *= Mathf.Rad2Deg;
+        touch1_New_Angle *= Mathf.Rad2Deg;
 
         // correct angle between [-360, 360]
         if (touch0_New_Angle > 350) {
@@ -341,8 +341,8 @@ public class TouchControl : MonoBehaviour
         // gesture angle between the two touches
         touch0_New_Angle = UnityEngine.Mathf.Atan2(touch0_relative_New_Position.y, touch0_relative_New_Position.x) - UnityEngine.Mathf.Atan2(touch0_relative_Position_Initial.y, touch0_relative_Position_Initial.x);
         touch1_New_Angle = UnityEngine.Mathf.Atan2(touch1_relative_New_Position.y, touch1_relative_New_Position.x) - UnityEngine.Mathf.Atan2(touch1_relative_Position_Initial.y, touch1_relative_Position_Initial.x);
-        touch0_New_Angle *= 57.29578f;
-        touch1_New_Angle *= 57.29578f;
+        touch0_New_Angle *= Mathf.Rad2Deg;
+        touch1_New_Angle *= Mathf.Rad2Deg;
 
         // take the greatest
         if (UnityEngine.Mathf.Abs(touch0_New_Angle) > UnityEngine.Mathf.Abs(touch1_New_Angle)) {

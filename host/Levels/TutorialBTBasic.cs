@@ -155,7 +155,7 @@ public static partial class Levels
 
 		// Weapon 3 is the tutorials' weapon; the other weapon slots hold plain aiming systems that stay off.
 		PlayerControl player = rig.Add<PlayerControl>();
-		player.weaponIndex = 3;
+		player.weaponIndex = (int)Type_PlayerWeapon.missileHomming;
 		player.aimingSystems = new PC_AimingSystem[] { aiming.Add<SimpleAimingSystem>(), aiming.Add<SimpleAimingSystem>(), aiming.Add<SimpleAimingSystem>(), singleLock };
 		player.shootingPoint = Art.Obj("ShootingPoint", new Vector3(0, -0.5f, 0.5f), cam.transform).transform;
 		player.lowShootingPoint = Art.Obj("LowShootingPoint", new Vector3(0, -1.5f, 0.5f), cam.transform).transform;
