@@ -12,9 +12,9 @@ public class CheckOutOfBounds : MonoBehaviour
 		activeZoneLayer = LayerMask.NameToLayer ("ActionZone");
 	}
 
-	public void SetEventListener (I_NotifyEvent list)
+	public void SetEventListener (I_NotifyEvent newListener)
 	{
-		listener = list;
+		listener = newListener;
 	}
 
 	public void OnTriggerExit (Collider col)

@@ -41,10 +41,10 @@ public class GUIDrawer : MonoBehaviour {
 		// Height-based scale used on both axes. For example, native height 1080 on a 720-pixel
 		// screen gives 0.666.
 		float aspectRatioScreen = Screen.height/nativeResolution.y;
-		float osp = nativeResolution.x * aspectRatioScreen;
+		float backgroundWidth = nativeResolution.x * aspectRatioScreen;
 		// Background is the design width scaled by the same factor, centred horizontally at full
 		// height. Its x is the left edge that center-anchored items measure from.
-		newBGRect = new Rect(Screen.width/2f-osp/2f,0f,osp,Screen.height);
+		newBGRect = new Rect(Screen.width/2f-backgroundWidth/2f,0f,backgroundWidth,Screen.height);
 		
 		//inicializar item rects
 		float multiplierY = Screen.height/nativeResolution.y;

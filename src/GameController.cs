@@ -71,7 +71,7 @@ public class GameController : MonoBehaviour,INotifyDeath
 	/// <summary>
 	/// Holds elapsed combat time, Time.time minus timeStart, measured at CombatEnd.
 	/// </summary>
-	float secondsLeft;
+	float secondsElapsed;
 
 	public Text totalTime;
 	bool timeFinished=false;
@@ -277,7 +277,7 @@ public class GameController : MonoBehaviour,INotifyDeath
 	public void CombatEnd()
 	{
 		// For example, a combat that starts at Time.time 12 and ends at 57 stores 45.
-		secondsLeft = Time.time - timeStart;
+		secondsElapsed = Time.time - timeStart;
 		colTween.gameObject.SetActive(true);
 		colTween.Set(Color.white,.8f);
 		// ShowScore runs 2 s later, after the white fade.
@@ -287,7 +287,7 @@ public class GameController : MonoBehaviour,INotifyDeath
 	public int GetSecondsLeft()
 	{
 		// Rounds up, so 44.2 elapsed seconds gives 45.
-		return Mathf.CeilToInt(secondsLeft);
+		return Mathf.CeilToInt(secondsElapsed);
 	}
 	public int GetEnemiesLeft()
 	{
@@ -447,7 +447,7 @@ public class GameController : MonoBehaviour,INotifyDeath
 		btn.SetMessagesController(gameMSGController);
 		if (gameVictory)
 		{
-			scoreData.SetSeconds(secondsLeft);
+			scoreData.SetSeconds(secondsElapsed);
 			scoreData.SetOldCredits(currentCredits);
 			scoreData.SetCredits(missionCreditsAmount);
 			
@@ -465,10 +465,10 @@ public class GameController : MonoBehaviour,INotifyDeath
 				scoreData.SetRecord(previousRecord);
 				// Adds unused seconds as bonus: with 600 s allowed, 45 s used and 1200 shooting
 				// points, the score shown is 1755.
-				scoreData.SetScore(Mathf.FloorToInt(scoreController.GetScore()+ (secondsToEndGame - secondsLeft)));//updated by the bonus points for finishing
+				scoreData.SetScore(Mathf.FloorToInt(scoreController.GetScore()+ (secondsToEndGame - secondsElapsed)));//updated by the bonus points for finishing
 
 				scoreData.SetShootingScore(scoreController.GetScore());
-				scoreData.SetTimeScore(secondsToEndGame - secondsLeft);
+				scoreData.SetTimeScore(secondsToEndGame - secondsElapsed);
 
 
 			}	

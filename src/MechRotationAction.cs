@@ -28,21 +28,21 @@ public class MechRotationAction : MonoBehaviour {
 		// Keeps only the yaw of the requested direction, so pitch and roll of the target rotation
 		// are always zero.
 		destinyRot.eulerAngles=new Vector3(0,newDir.eulerAngles.y,0);
-		float rotateCant = Mathf.Abs(destinyRot.eulerAngles.y-initialRot.eulerAngles.y);
+		float rotateDegrees = Mathf.Abs(destinyRot.eulerAngles.y-initialRot.eulerAngles.y);
 
 		Debug.LogError(initialRot.eulerAngles.y);
 		Debug.LogError(destinyRot.eulerAngles.y);
-		Debug.LogError(rotateCant);
+		Debug.LogError(rotateDegrees);
 		// Takes the shorter way round: a 350 degree difference counts as 10 degrees.
-		if (rotateCant>180)
+		if (rotateDegrees>180)
 		{
-			rotateCant=360-rotateCant;
+			rotateDegrees=360-rotateDegrees;
 		}
 
 		accumulatedTime=0;
 		// Converts degrees into a per-second progress rate: 90 degrees at 0.2 s per degree lasts
 		// 18 s, so the multiplier is 1/18.
-		timeMultiplier=1.0f / (rotateCant*secondsPerDegree);
+		timeMultiplier=1.0f / (rotateDegrees*secondsPerDegree);
 
 		enabled = true;
 	}

@@ -43,15 +43,15 @@ public static class OrbeStaticData {
     }
     static public Vector3 RandomRangeV3(float min, float max, bool useSign) {
         Vector3 retVal;
-        float[] IathInserted = new float[3];
+        float[] components = new float[3];
         for (int i = 0; i < 3; ++i)
         {
-            IathInserted[i] = Random.Range(min, max);
-            if (useSign && Random.value > 0.5f) { IathInserted[i] = -IathInserted[i]; }
+            components[i] = Random.Range(min, max);
+            if (useSign && Random.value > 0.5f) { components[i] = -components[i]; }
         }
-        retVal.x = IathInserted[0];
-        retVal.y = IathInserted[1];
-        retVal.z = IathInserted[2];
+        retVal.x = components[0];
+        retVal.y = components[1];
+        retVal.z = components[2];
         return retVal;
     }
     static public Vector3 RandomRangeShere(float min, float max)

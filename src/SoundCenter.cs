@@ -5,7 +5,7 @@ public class SoundCenter : MonoBehaviour
 	public static AudioSource[]	aSourceFxsSet1, aSourceFxsSet2, aSourceFxsSet3, aSourceFxsSet4;
 	public static AudioSource	aSourceBGMusic;
 
-	private static int			lastHxsSet1Index, lastHxsSet2Index, lastHxsSet3Index, lastHxsSet4Index;
+	private static int			lastFxsSet1Index, lastFxsSet2Index, lastFxsSet3Index, lastFxsSet4Index;
 	private static float		bgSoundSegmentNumber = 6.0f;
 	private static float[]		bgSoundSegmentTimes;
 
@@ -28,7 +28,7 @@ public class SoundCenter : MonoBehaviour
 			bgSoundSegmentTimes = new float[0];
 		}
 
-		lastHxsSet1Index = lastHxsSet2Index = lastHxsSet3Index = lastHxsSet4Index = 0;
+		lastFxsSet1Index = lastFxsSet2Index = lastFxsSet3Index = lastFxsSet4Index = 0;
 	}
 
 	/***One Shoot Sounds***/
@@ -108,31 +108,31 @@ public class SoundCenter : MonoBehaviour
 	}
 	private static void PlayFXSet1(AudioClip ac)
 	{
-		aSourceFxsSet1[lastHxsSet1Index].clip = ac;
-		aSourceFxsSet1[lastHxsSet1Index].Play();
+		aSourceFxsSet1[lastFxsSet1Index].clip = ac;
+		aSourceFxsSet1[lastFxsSet1Index].Play();
 		
-		lastHxsSet1Index = (lastHxsSet1Index+1)%aSourceFxsSet1.Length;
+		lastFxsSet1Index = (lastFxsSet1Index+1)%aSourceFxsSet1.Length;
 	}
 
 	private static void PlayFXSet2(AudioClip ac)
 	{
-		aSourceFxsSet2[lastHxsSet2Index].clip = ac;
-		aSourceFxsSet2[lastHxsSet2Index].Play();
-		lastHxsSet2Index = (lastHxsSet2Index+1)%aSourceFxsSet2.Length;
+		aSourceFxsSet2[lastFxsSet2Index].clip = ac;
+		aSourceFxsSet2[lastFxsSet2Index].Play();
+		lastFxsSet2Index = (lastFxsSet2Index+1)%aSourceFxsSet2.Length;
 	}
 
 	private static void PlayFXSet3(AudioClip ac)
 	{
-		aSourceFxsSet3[lastHxsSet3Index].clip = ac;
-		aSourceFxsSet3[lastHxsSet3Index].Play();
-		lastHxsSet3Index = (lastHxsSet3Index+1)%aSourceFxsSet3.Length;
+		aSourceFxsSet3[lastFxsSet3Index].clip = ac;
+		aSourceFxsSet3[lastFxsSet3Index].Play();
+		lastFxsSet3Index = (lastFxsSet3Index+1)%aSourceFxsSet3.Length;
 	}
 
 	private static void PlayFXSet4(AudioClip ac)
 	{
-		aSourceFxsSet4[lastHxsSet4Index].clip = ac;
-		aSourceFxsSet4[lastHxsSet4Index].Play();
-		lastHxsSet4Index = (lastHxsSet4Index+1)%aSourceFxsSet4.Length;
+		aSourceFxsSet4[lastFxsSet4Index].clip = ac;
+		aSourceFxsSet4[lastFxsSet4Index].Play();
+		lastFxsSet4Index = (lastFxsSet4Index+1)%aSourceFxsSet4.Length;
 	}
 	/*******************/
 }

@@ -20,9 +20,9 @@ public class TranslateDiamond : MonoBehaviour
         enabled = false;
     }
 
-    public void SetEventListener(I_NotifyEvent go)
+    public void SetEventListener(I_NotifyEvent listener)
     {
-        eventListener = go;
+        eventListener = listener;
     }
 
 

@@ -19,9 +19,9 @@ public class TranslateOrbeCurved : MonoBehaviour
         enabled = false;
     }
 
-    public void SetEventListener(I_NotifyEvent go)
+    public void SetEventListener(I_NotifyEvent listener)
     {
-        eventListener = go;
+        eventListener = listener;
     }
 
     public void Set(Vector3 dest)
