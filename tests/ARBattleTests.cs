@@ -1,4 +1,4 @@
-// Job 12: the AR battle.
+// The AR battle.
 using UnityEngine;
 using Xunit;
 using static Game;

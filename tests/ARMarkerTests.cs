@@ -1,4 +1,4 @@
-// Job 11: characters on the AR marker, shown only while the camera sees it, and the scene that leaves a lost marker.
+// Characters on the AR marker, shown only while the camera sees it, and the scene that leaves a lost marker.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 17: the Android plugin demos (dialogs, contacts, voice, browser, screenshot to the gallery).
+// The Android plugin demos (dialogs, contacts, voice, browser, screenshot to the gallery).
 using System;
 using System.IO;
 using UnityEngine;

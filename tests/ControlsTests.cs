@@ -1,4 +1,4 @@
-// Job 16: the camera turned by the on-screen pad or the gyroscope, and the aim that follows it.
+// The camera turned by the on-screen pad or the gyroscope, and the aim that follows it.
 using UnityEngine;
 using Xunit;
 using static Game;

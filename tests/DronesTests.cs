@@ -1,4 +1,4 @@
-// Job 14: enemy spawners and the foe counter, drones, gunships and bombers, and the movers.
+// Enemy spawners and the foe counter, drones, gunships and bombers, and the movers.
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;

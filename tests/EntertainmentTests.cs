@@ -1,4 +1,4 @@
-// Jobs 10 and 19: the entertainment characters moved by touch, and the device camera's backdrop.
+// The entertainment characters moved by touch, and the device camera's backdrop.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 5: the holograph library's projector shows the holograms bought and sells the locked ones.
+// The holograph library's projector shows the holograms bought and sells the locked ones.
 using UnityEngine;
 using Xunit;
 using static Game;
@@ -7,12 +7,12 @@ public class HolographTests
 {
 	static string Shown() { return EngineHost.Find("Hologram").transform.GetChild(0).name; }
 
-	const string Spoken1 = "MainRoominitialSpeech=1", Spoken2 = "MainRoomSpeech0=1", Spoken3 = "LibraryRoominitialSpeech=1";
+	const string MainRoomGreeted = "MainRoominitialSpeech=1", LibraryIntroHeard = "MainRoomSpeech0=1", LibraryGreeted = "LibraryRoominitialSpeech=1";
 
 	[Fact]
 	public void TheProjectorCyclesTheHologramsAndTheLastOneBoughtGivesBookWorm()
 	{
-		Start("MainMenu", "PrologueCompleted=1", Spoken1, Spoken2, Spoken3, "holoUnlockedBaseSTR0=1", "holoUnlockedBaseSTR1=1", "CreditsAvailable=4");
+		Start("MainMenu", "PrologueCompleted=1", MainRoomGreeted, LibraryIntroHeard, LibraryGreeted, "holoUnlockedBaseSTR0=1", "holoUnlockedBaseSTR1=1", "CreditsAvailable=4");
 		Do("frames 1", "look LibraryGate", "wait 10", "look HoloSwitch", "wait 5");
 		AssertSaw("Sound HologramOn");
 		Assert.Equal(Vector3.one, EngineHost.Find("HoloLight").transform.localScale);
@@ -34,7 +34,7 @@ public class HolographTests
 	[Fact]
 	public void TheOrbType2HologramShootsAfterItsMovesAndTurnsColourAtOnce()
 	{
-		Start("MainMenu", "PrologueCompleted=1", Spoken1, Spoken2, Spoken3, "holoUnlockedBaseSTR0=1", "holoUnlockedBaseSTR1=1");
+		Start("MainMenu", "PrologueCompleted=1", MainRoomGreeted, LibraryIntroHeard, LibraryGreeted, "holoUnlockedBaseSTR0=1", "holoUnlockedBaseSTR1=1");
 		Do("frames 1", "look LibraryGate", "wait 10", "look HoloSwitch", "wait 5", "look HoloNext", "wait 2");
 		for (int i = 0; i < 60 && !Saw("Sound OrbAlert2"); i++)
 			Do("click HoloOrbType2(Clone) SearchNewDestiny", "wait 1.5");

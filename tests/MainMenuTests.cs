@@ -1,4 +1,4 @@
-// Job 1: the main menu and the control mode.
+// The main menu and the control mode.
 using UnityEngine;
 using Xunit;
 using static Game;

@@ -1,4 +1,4 @@
-// Job 15: the mech cockpit (guns and their aiming systems, the turn, the views, the satellite shooter).
+// The mech cockpit (guns and their aiming systems, the turn, the views, the satellite shooter).
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 20: the perf scenes (2000 copies that move themselves, 2000 moved by one script) and the frame rate counter.
+// The perf scenes (2000 copies that move themselves, 2000 moved by one script) and the frame rate counter.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Job 2: the Play Games services in the main menu (sign-in, achievements, leaderboards).
+// The Play Games services in the main menu (sign-in, achievements, leaderboards).
 using UnityEngine;
 using Xunit;
 using static Game;

@@ -1,4 +1,4 @@
-// Job 3: the prologue.
+// The prologue.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Job 13: the turret range (mouse aim, bullet types by button or Tab, seekers, bombs, HUD hit flags and indicators).
+// The turret range (mouse aim, bullet types by button or Tab, seekers, bombs, HUD hit flags and indicators).
 using UnityEngine;
 using Xunit;
 using static Game;

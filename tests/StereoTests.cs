@@ -1,4 +1,4 @@
-// Job 18: the stereo view tools.
+// The stereo view tools.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

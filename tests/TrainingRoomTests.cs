@@ -1,4 +1,4 @@
-// Job 4: ARI guides the player through the training room; options by gaze, locked or sold for credits; gateways between rooms.
+// ARI guides the player through the training room; options by gaze, locked or sold for credits; gateways between rooms.
 using UnityEngine;
 using Xunit;
 using static Game;

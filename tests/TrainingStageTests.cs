@@ -1,4 +1,4 @@
-// Job 7: the training stage.
+// The training stage.
 using System.Linq;
 using UnityEngine;
 using Xunit;

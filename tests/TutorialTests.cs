@@ -1,4 +1,4 @@
-// Jobs 8 and 9: the basic and the bomb tutorials, and ARI's speech skip.
+// The basic and the bomb tutorials, and ARI's speech skip.
 using UnityEngine;
 using Xunit;
 using static Game;

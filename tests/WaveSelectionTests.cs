@@ -1,4 +1,4 @@
-// Job 6: the wave room's panels, the wave lock, and the tutorial or the battle loaded for the wave picked.
+// The wave room's panels, the wave lock, and the tutorial or the battle loaded for the wave picked.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,12 +6,12 @@ using static Game;
 
 public class WaveSelectionTests
 {
-	const string Spoken1 = "MainRoominitialSpeech=1", Spoken2 = "MainRoomSpeech1=1", Spoken3 = "WaveRoominitialSpeech=1";
+	const string MainRoomGreeted = "MainRoominitialSpeech=1", WavesIntroHeard = "MainRoomSpeech1=1", WaveRoomGreeted = "WaveRoominitialSpeech=1";
 
 	[Fact]
 	public void PickingWaveOneBeforeItsTutorialLowersTheFloorAndLoadsTheTutorial()
 	{
-		Start("TrainingRoom", Spoken1, Spoken2, Spoken3);
+		Start("TrainingRoom", MainRoomGreeted, WavesIntroHeard, WaveRoomGreeted);
 		Do("look WavesGate", "wait 10");
 		foreach (string shown in new[] { "Time: 02:00", "Shield: x4", "Reload: 45''", "Credits: 1", "Enemies1: x15", "Enemies2: x00", "Enemies3: x00", "TopScore: TOP SCORE: 0000000" })
 			AssertSaw("Wave1" + shown);
@@ -29,7 +29,7 @@ public class WaveSelectionTests
 	[Fact]
 	public void OnlyUnlockedWavesCanBePicked()
 	{
-		Start("TrainingRoom", Spoken1, Spoken2, Spoken3, "BTStageUnlocked2=1");
+		Start("TrainingRoom", MainRoomGreeted, WavesIntroHeard, WaveRoomGreeted, "BTStageUnlocked2=1");
 		Do("look WavesGate", "wait 10", "look Wave2", "wait 2");
 		AssertNotSaw("Big1: Wave 2");
 		Assert.True(EngineHost.Find("Wave2Locked").activeSelf);
@@ -41,7 +41,7 @@ public class WaveSelectionTests
 	[Fact]
 	public void TheRingsRiseOnASecondVisit()
 	{
-		Start("TrainingRoom", Spoken1, Spoken2, Spoken3);
+		Start("TrainingRoom", MainRoomGreeted, WavesIntroHeard, WaveRoomGreeted);
 		Do("look WavesGate", "wait 12", "look WaveBackGate", "wait 10", "look WavesGate", "wait 12");
 		Assert.Equal(new Vector3(30f, 3f, 35f), EngineHost.Find("WaveRing1").transform.position);
 	}
@@ -51,7 +51,7 @@ public class WaveSelectionTests
 	[InlineData(false, true, "No level called TutorialBTBasicStereo")]
 	public void TheTutorialLoadsUntilPlayedAndInStereoByItsStereoName(bool played, bool stereo, string loaded)
 	{
-		Start("TrainingRoom", Spoken1, Spoken2, Spoken3, "TutorialPlayedTutorialBTBasic=" + (played ? 1 : 0));
+		Start("TrainingRoom", MainRoomGreeted, WavesIntroHeard, WaveRoomGreeted, "TutorialPlayedTutorialBTBasic=" + (played ? 1 : 0));
 		Do("look WavesGate", "wait 10");
 		GameStats.stereoMode = stereo;
 		try { Do("look Wave1", "wait 13"); }

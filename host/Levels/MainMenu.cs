@@ -28,15 +28,15 @@ public static partial class Levels
 		menu.Add<NeverSleep>();
 		menu.Add<keepAlive>();
 
-		GameObject panelA = Art.UI("OptionsPanel", canvas.transform);
-		GameObject panelB = Art.UI("CreditsPanel", canvas.transform);
-		panelB.SetActive(false);
+		GameObject optionsPanel = Art.UI("OptionsPanel", canvas.transform);
+		GameObject creditsPanel = Art.UI("CreditsPanel", canvas.transform);
+		creditsPanel.SetActive(false);
 		ChangePanel toCredits = Art.UI("CreditsButton", canvas.transform).Add<ChangePanel>();
-		toCredits.panelToShow = panelB;
-		toCredits.panelToHide = panelA;
-		ChangePanel toOptions = Art.UI("BackButton", panelB.transform).Add<ChangePanel>();
-		toOptions.panelToShow = panelA;
-		toOptions.panelToHide = panelB;
+		toCredits.panelToShow = creditsPanel;
+		toCredits.panelToHide = optionsPanel;
+		ChangePanel toOptions = Art.UI("BackButton", creditsPanel.transform).Add<ChangePanel>();
+		toOptions.panelToShow = optionsPanel;
+		toOptions.panelToHide = creditsPanel;
 
 		SwitchButtons login = Art.UI("LoginButtons", canvas.transform).Add<SwitchButtons>();
 		Button buttonLogin = Art.Button("ButtonLogin", login.transform);

@@ -17,7 +17,7 @@ static partial class TrainingRoomScene
 	{
 		public Collider col;
 		public string main, secondary = "", lockedMessage = "";
-		public bool locked, credits, noCountDown, allowNew;
+		public bool locked, unlockWithCredits, noCountDown, allowNew;
 		public int price;
 		public string key;
 		public float secondsToAllowNew;
@@ -57,7 +57,7 @@ static partial class TrainingRoomScene
 		hangar.locked = true;
 		hangar.lockedMessage = "Locked: finish the basic training first";
 		Option entertainment = Gate("EntertainmentGate", new Vector3(3f, 0f, -8.5f), m, "Entertainment");
-		entertainment.credits = true;
+		entertainment.unlockWithCredits = true;
 		entertainment.price = 5;
 		entertainment.key = "EntertainmentRoomUnlocked";
 		entertainment.onUnlock = Tweener("EntertainmentLock", new Vector3(3f, 1f, -8.5f), new Vector3(3f, 4f, -8.5f), m);
@@ -287,7 +287,7 @@ static partial class TrainingRoomScene
 		room.colliders = options.Select(o => o.col).ToArray();
 		room.notUseCountDown = options.Select(o => o.noCountDown).ToArray();
 		room.locked = options.Select(o => o.locked).ToArray();
-		room.unlockWithCredits = options.Select(o => o.credits).ToArray();
+		room.unlockWithCredits = options.Select(o => o.unlockWithCredits).ToArray();
 		room.unlockCreditsRequired = options.Select(o => o.price).ToArray();
 		room.unlockingSTR = options.Select(o => o.key).ToArray();
 		room.ariPositionPerCollider = options.Select(o => o.ariSpot).ToArray();
